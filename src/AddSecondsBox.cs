@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no state or logic, and both Unity callbacks below are empty.
+/// </summary>
+public class AddSecondsBox : MonoBehaviour 
+{
+	void Start () 
+    {
+	
+	}
+	
+	void Update () 
+    {
+	
+	}
+}

@@ -1,0 +1,23 @@
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Callbacks a zaltanixm client raises to forward ad lifecycle events.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+
+        /// <summary>
+        /// Carries the failure reason as a message string.
+        /// </summary>
+        void FireAdFailedToLoad(string message);
+
+        void FireAdOpened();
+
+        void FireAdClosing();
+
+        void FireAdClosed();
+
+        void FireAdLeftApplication();
+    }
+}
