@@ -166,14 +166,14 @@ public class EnemySpawnController : DifficultyController {
 
             boxCreatorScript1.setAddCashAmount(2);
             boxCreatorScript1.setAddBullionAmount(0);
-            boxCreatorScript1.setAddSecondsAmount(5f);
+            boxCreatorScript1.setAddSecondsAmount(5);
             boxCreatorScript1.setAddLifeAmount(1);
             boxCreatorScript1.setAddMachineGunAmmoAmount(100);
             boxCreatorScript1.setAddMissileAmmoAmount(3);
             boxCreatorScript1.setAddGuidedMissileAmmoAmount(2);
             boxCreatorScript1.setDestroyAllAmount(10);
-            boxCreatorScript1.setCashMagnetAmount(10f);
-            boxCreatorScript1.setInvulnerabilityAmount(10f);
+            boxCreatorScript1.setCashMagnetAmount(10);
+            boxCreatorScript1.setInvulnerabilityAmount(10);
         }
         else if (planeNumber == 1)
         {
@@ -209,14 +209,14 @@ public class EnemySpawnController : DifficultyController {
 
             boxCreatorScript2.setAddCashAmount(2);
             boxCreatorScript2.setAddBullionAmount(0);
-            boxCreatorScript2.setAddSecondsAmount(5f);
+            boxCreatorScript2.setAddSecondsAmount(5);
             boxCreatorScript2.setAddLifeAmount(1);
             boxCreatorScript2.setAddMachineGunAmmoAmount(100);
             boxCreatorScript2.setAddMissileAmmoAmount(3);
             boxCreatorScript2.setAddGuidedMissileAmmoAmount(2);
             boxCreatorScript2.setDestroyAllAmount(10);
-            boxCreatorScript2.setCashMagnetAmount(10f);
-            boxCreatorScript2.setInvulnerabilityAmount(10f);
+            boxCreatorScript2.setCashMagnetAmount(10);
+            boxCreatorScript2.setInvulnerabilityAmount(10);
         }
         else if (planeNumber == 2)
         {
@@ -259,7 +259,7 @@ public class EnemySpawnController : DifficultyController {
             boxCreatorScript3.setAddMissileAmmoAmount(4);
             boxCreatorScript3.setAddGuidedMissileAmmoAmount(2);
             boxCreatorScript3.setDestroyAllAmount(10);
-            boxCreatorScript3.setCashMagnetAmount(10f);
+            boxCreatorScript3.setCashMagnetAmount(10);
             boxCreatorScript3.setInvulnerabilityAmount(10);
         }
         else if (planeNumber == 3)
@@ -298,7 +298,7 @@ public class EnemySpawnController : DifficultyController {
             boxCreatorScript4.setAddMissileAmmoAmount(4);
             boxCreatorScript4.setAddGuidedMissileAmmoAmount(2);
             boxCreatorScript4.setDestroyAllAmount(10);
-            boxCreatorScript4.setCashMagnetAmount(10f);
+            boxCreatorScript4.setCashMagnetAmount(10);
             boxCreatorScript4.setInvulnerabilityAmount(10);
         }
         else if (planeNumber == 4)
@@ -336,7 +336,7 @@ public class EnemySpawnController : DifficultyController {
             boxCreatorScript5.setAddMissileAmmoAmount(6);
             boxCreatorScript5.setAddGuidedMissileAmmoAmount(2);
             boxCreatorScript5.setDestroyAllAmount(10);
-            boxCreatorScript5.setCashMagnetAmount(10f);
+            boxCreatorScript5.setCashMagnetAmount(10);
             boxCreatorScript5.setInvulnerabilityAmount(10);
         }
         else if (planeNumber == 6)
@@ -377,7 +377,7 @@ public class EnemySpawnController : DifficultyController {
             boxCreatorScript6.setAddMissileAmmoAmount(8);
             boxCreatorScript6.setAddGuidedMissileAmmoAmount(4);
             boxCreatorScript6.setDestroyAllAmount(10);
-            boxCreatorScript6.setCashMagnetAmount(10f);
+            boxCreatorScript6.setCashMagnetAmount(10);
             boxCreatorScript6.setInvulnerabilityAmount(10);
         }
         else if (planeNumber == 7)
@@ -416,7 +416,7 @@ public class EnemySpawnController : DifficultyController {
             boxCreatorScript7.setAddMissileAmmoAmount(8);
             boxCreatorScript7.setAddGuidedMissileAmmoAmount(4);
             boxCreatorScript7.setDestroyAllAmount(10);
-            boxCreatorScript7.setCashMagnetAmount(10f);
+            boxCreatorScript7.setCashMagnetAmount(10);
             boxCreatorScript7.setInvulnerabilityAmount(10);
         }
     }
