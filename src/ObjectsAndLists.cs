@@ -84,11 +84,7 @@ public class ObjectsAndLists : MonoBehaviour {
 	private float gamePlaySideBorder;
 	
 	public void setUserMoney(int userMoney) {	this.userMoney = userMoney;	}
-	/// <summary>
-	/// The stored money is never returned; this always gives a fixed value, whatever setUserMoney
-	/// last stored.
-	/// </summary>
-	public int getUserMoney() {	return 888888;	}//testing
+	public int getUserMoney() {	return this.userMoney;	}
 	
 	public void setUserTotalFlightTime(int userTotalFlightTime) {	this.userTotalFlightTime = userTotalFlightTime;	}
 	public int getUserTotalFlightTime() {	return this.userTotalFlightTime;	}

@@ -156,7 +156,7 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 				xn.InnerText = userSelectionsScript.getEquippedGuidedMissile().ToString();
 				break;
 			case "AccelerationCalibration":
-				xn.InnerText = userSelectionsScript.getEquippedGuidedMissile().ToString();
+				xn.InnerText = objectListsScript.getAccelerationCalibration().ToString();
 				break;
 			}
 		}

@@ -69,7 +69,7 @@ public class UserSelections : MonoBehaviour {
 
 	public int getSelectedGameMode()
 	{
-		return 0;
+		return (int)selectedGameMode;
 	}
 	
 	void Start () {
