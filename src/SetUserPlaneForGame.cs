@@ -96,7 +96,7 @@ public class SetUserPlaneForGame : MonoBehaviour
 		selectedPlanePropertyScript.setPlaneID(selectedPlaneNumber);
 		
 		// Speed is scaled down by 600 before sharing; a speed of 300 is stored as 0.5.
-		objectListsScript.setUserPlaneSpeed(selectedPlanePropertyScript.getCurrentPlaneSpeed()/600);
+		objectListsScript.setUserPlaneSpeed(selectedPlanePropertyScript.getCurrentPlaneSpeed()/600f);
 		
 		// Ammo Properties		
 		
