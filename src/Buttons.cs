@@ -439,8 +439,8 @@ public class Buttons : GamePlayUniversal {
 		if(gamePlayControllerScript.getUserMachineGunAmmo()>0){
 			Rect machineGunWarningRect = new Rect(machineGunAmmoRect.x+machineGunAmmoRect.width/2-screenHeight/32f, machineGunAmmoRect.y-screenHeight*1.15f/16 , screenHeight/16f, screenHeight/16f);
 			// The warning icon turns to its high-temperature texture while the gun is cooling fast
-			// or its heat is above the limit.
-			if(machineGunCool || machineGunTemp> machineGunRate){
+			// or its heat is at the limit.
+			if(machineGunCool || machineGunTemp>= machineGunRate){
 				GUI.DrawTexture(machineGunWarningRect, machineGunHighTempTexture);	
 			}
 			else{
@@ -473,15 +473,13 @@ public class Buttons : GamePlayUniversal {
 			}
 		}
 		if(potentialTargetList.Count !=0 && user != null){
-			// Only the first one or two enemies found by tag are candidates, not the entries that
-			// passed the angle filter. This is why the pick is tested again below.
-			if(hostTargets[0].gameObject.transform.position.z < user.transform.position.z + 10){
+			if(potentialTargetList[0].gameObject.transform.position.z < user.transform.position.z + 10){
 				if(potentialTargetList.Count > 1){
-					locked = hostTargets[1];
+					locked = potentialTargetList[1];
 				}
 			}
 			else{
-				locked = hostTargets[0];
+				locked = potentialTargetList[0];
 			}
 		}
 		

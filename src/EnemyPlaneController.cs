@@ -35,6 +35,8 @@ public class EnemyPlaneController : MonoBehaviour {
 	Buttons buttonsScript;
 	//avoiding multiple box creation on destroy
 	bool createBox;
+	//tag of the weapon that hit last, credited with the kill
+	string lastHitWeapon;
 
 	//include bullet, missile prefabs
 	public GameObject bullet;
@@ -824,11 +826,13 @@ public class EnemyPlaneController : MonoBehaviour {
 		//user destroyed enemy variable ++1
 		gamePlayPropertiesScript.changeUserDestroyedEnemy(1);
 		
-		//user destroyed enemy variable with machigun ++1
-		gamePlayPropertiesScript.changeUserDestroyedEnemyWithMachineGun(1);
-		
-		//user's target hit ++ 1
-		gamePlayPropertiesScript.changeBulletHitTarget(1);
+		//user destroyed enemy variable with the weapon that hit last ++1
+		if(lastHitWeapon == "Bullet")
+			gamePlayPropertiesScript.changeUserDestroyedEnemyWithMachineGun(1);
+		else if(lastHitWeapon == "Missile")
+			gamePlayPropertiesScript.changeUserDestroyedEnemyWithMissile(1);
+		else if(lastHitWeapon == "GuidedMissile")
+			gamePlayPropertiesScript.changeUserDestroyedEnemyWithGuidedMissile(1);
 		
 		//score calculations
 		gamePlayPropertiesScript.changeUserScore(enemyPoint);
@@ -860,6 +864,7 @@ public class EnemyPlaneController : MonoBehaviour {
 			
 			//bullet hit target ++1
 			gamePlayPropertiesScript.changeBulletHitTarget(1);
+			lastHitWeapon = "Bullet";
 			
 			//move the enemy in a different way to prevent racketear
 			EscapeWeaponEnemyMove escapeWeaponEnemyMoveTemp = GetComponent(typeof(EscapeWeaponEnemyMove)) as EscapeWeaponEnemyMove;
@@ -905,6 +910,7 @@ public class EnemyPlaneController : MonoBehaviour {
 			
 			//missile hit target ++1
 			gamePlayPropertiesScript.changeMissileHitTarget(1);
+			lastHitWeapon = "Missile";
 			
 			//move the enemy in a different way to prevent racketear
 			EscapeWeaponEnemyMove escapeWeaponEnemyMoveTemp = GetComponent(typeof(EscapeWeaponEnemyMove)) as EscapeWeaponEnemyMove;
@@ -947,6 +953,7 @@ public class EnemyPlaneController : MonoBehaviour {
 			
 			//missile hit target ++1
 			gamePlayPropertiesScript.changeGuidedMissileHitTarget(1);
+			lastHitWeapon = "GuidedMissile";
 			
 			//move the enemy in a different way to prevent racketear
 			EscapeWeaponEnemyMove escapeWeaponEnemyMoveTemp = GetComponent(typeof(EscapeWeaponEnemyMove)) as EscapeWeaponEnemyMove;

@@ -24,10 +24,6 @@ public class EscapeWeaponAndKamikazeEnemyMove : CommonEnemyMovement {
 	
 	// enemy dururken yandigi ucan ucagin speed ini alan degiskenler
 	private Vector3 lastVelocity;
-	/// <summary>
-	/// Never set to true anywhere in this class, so lastVelocity keeps its default and the resume
-	/// step restores a zero velocity.
-	/// </summary>
 	private bool getLastVelocity; // unpause oldugunda bir kere ucus hizını alacak
 	private bool setLastVelocity;
 	
@@ -98,6 +94,7 @@ public class EscapeWeaponAndKamikazeEnemyMove : CommonEnemyMovement {
 			setLastVelocity = false;
 		}
 		if(!objectsAndListsScript.getGamePaused()){
+			getLastVelocity = true;
 			
 			Vector3 calculate = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 			// Forward motion is done by moving the transform on z, not by the rigidbody, so

@@ -70,6 +70,7 @@ public class EscapeWeaponEnemyMove : CommonEnemyMovement {
 		userPlaneGO = GameObject.FindGameObjectWithTag("UserPlane");
 		
 		if(!objectsAndListsScript.getGamePaused()){
+			getLastVelocity = true;
 			
 			Vector3 calculate = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 			calculate.z -= (enemySpeed/1780.0f) - objectsAndListsScript.getUserPlaneSpeed();
@@ -84,8 +85,7 @@ public class EscapeWeaponEnemyMove : CommonEnemyMovement {
 				
 				if(escapeNow){
 					int random = Random.Range(1, 100);
-					// Range(1,100) never returns 100, so this enemy dodges every time.
-					if(random < 100){
+					if(random < escapeMoveAbility){
 						// immediatly change stats
 						setRandomMovementTime(1);
 						setChangeDirectionTime(12);
@@ -153,7 +153,6 @@ public class EscapeWeaponEnemyMove : CommonEnemyMovement {
 			}
 		}// don't pause
 		else{// if gamePaused
-			// Never set to true in this class, so resuming restores a zero velocity.
 			if(getLastVelocity){
 				lastVelocity = rigidbody.velocity;
 				getLastVelocity = false;

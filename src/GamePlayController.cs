@@ -250,7 +250,7 @@ public class GamePlayController : DifficultyController {
                 // After 60 seconds of flight, the per-frame step gets smaller as flight time
                 // grows. At 160 s the divisor is 2, so an increase step is 1/56.
                 if (gamePlayPropertiesScript.getUserFlightTime() > 60) {
-                    waitTimeControl = gamePlayPropertiesScript.getUserFlightTime() / 80;
+                    waitTimeControl = gamePlayPropertiesScript.getUserFlightTime() / 80f;
                 }
 
                 if (DecreaseDifficultyPoint) {

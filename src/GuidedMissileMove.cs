@@ -85,6 +85,7 @@ public class GuidedMissileMove : MonoBehaviour {
     	}
     	
     	if(!objectListsScript.getGamePaused()) {
+    		getLastVelocity = true;
     		// Puts back the velocity saved when the game was paused, once only, on the first
     		// unpaused frame.
     		if(setLastVelocity) {

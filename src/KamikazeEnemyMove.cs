@@ -105,6 +105,7 @@ public class KamikazeEnemyMove : CommonEnemyMovement {
 
 		// if game is not paused
 		if(!objectsAndListsScript.getGamePaused()) {
+			getLastVelocity = true;
 			// move enemy plane
 			Vector3 newMovementVector = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 			// Per frame the plane moves back by enemySpeed/1780 and forward by the user speed, so
@@ -251,6 +252,7 @@ public class KamikazeEnemyMove : CommonEnemyMovement {
             else if (userPlaneGO.transform.position.x - (kamikazeTrackAbility / 13) > transform.position.x) {
                 // if track delaytime 12
                 if (trackDelayTime == 12) {
+                    trackDelayTime = 0;
                     // if track down
                     if (directionLeftBool) {
                         // if number of change track direction 12

@@ -44,7 +44,7 @@ public class MissileMove : MonoBehaviour {
 		this.weaponFireRange = objectListsScript.getMissilesBaseProperties()[userSelectionsScript.getEquippedMissile()].getMissileRange() * 3;
 		
 		//5-40 (35+5=40)
-		this.weaponSpeed = objectListsScript.getMissilesBaseProperties()[userSelectionsScript.getEquippedMissile()].getMissileSpeed() / 14;
+		this.weaponSpeed = objectListsScript.getMissilesBaseProperties()[userSelectionsScript.getEquippedMissile()].getMissileSpeed() / 14f;
 
 		GameObject buttonAndLabelGO = GameObject.Find("ButtonAndLabel"); 
         this.buttonsScript = (Buttons)buttonAndLabelGO.GetComponent(typeof(Buttons));

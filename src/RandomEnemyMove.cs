@@ -114,6 +114,7 @@ public class RandomEnemyMove : CommonEnemyMovement {
 		
 		// if game is not paused
 		if(!objectsAndListsScript.getGamePaused()) {
+			getLastVelocity = true;
 			// move enemy plane
 			Vector3 newMovementVector = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 			newMovementVector.z = newMovementVector.z 

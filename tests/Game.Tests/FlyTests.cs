@@ -4,14 +4,6 @@ using Xunit;
 
 public class FlyTests : Play {
 
-	protected static Transform Plane { get { return GameObject.FindGameObjectWithTag("UserPlane").transform; } }
-
-	protected void StartRound() {
-		Start();
-		TapOn("PLAY");
-		GameHost.Frames(5);
-	}
-
 	[Fact]
 	public void PlayPutsTheSelectedPlaneInWithItsWeaponsAndTheHud() {
 		StartRound();

@@ -18,6 +18,15 @@ public abstract class Play : IDisposable {
 		GameHost.Frames(3);
 	}
 
+	// PLAY with the owned plane: the round runs in gamePlayScene over sceneLoader.
+	protected void StartRound() {
+		Start();
+		TapOn("PLAY");
+		GameHost.Frames(5);
+	}
+
+	protected static Transform Plane { get { return GameObject.FindGameObjectWithTag("UserPlane").transform; } }
+
 	public void Dispose() {
 		if (Directory.Exists(data))
 			Directory.Delete(data, true);
