@@ -239,6 +239,8 @@ public class GamePlayController : DifficultyController {
             if (cashMagnetTimer >= cashMagnetTime) {
                 cashMagnetActive = false;
                 cashMagnetTimer = 0;
+                foreach (GameObject giftBoxGO in GameObject.FindGameObjectsWithTag("AddCashBox"))
+                    (giftBoxGO.GetComponent(typeof(GiftBoxController)) as GiftBoxController).setCashMagnetActive(false);
             }
 
             //If change difficulty time (when player can't wait change).

@@ -483,7 +483,7 @@ public class UserPlaneController : MonoBehaviour {
 			}
 		}
 		//Collisions with gift boxes are handled here.
-		else if(myCollision.gameObject.tag == "AddCashBox")
+		else if(myCollision.gameObject.tag == "AddCashBox" || myCollision.gameObject.tag == "AddBullionBox")
 		{
 			audio.PlayOneShot(addCoinBullionBoxAudio);
 			GiftBoxController myScriptCash = tempGameObject.GetComponent(typeof(GiftBoxController)) as GiftBoxController;

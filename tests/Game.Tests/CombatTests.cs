@@ -1,31 +1,8 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class CombatTests : Play {
-
-	static GamePlayController Controller { get { return Find<GamePlayController>("GamePlay"); } }
-	static GamePlayProperties Round { get { return Find<GamePlayProperties>("GamePlayProperties"); } }
-	static Buttons Buttons { get { return Find<Buttons>("ButtonAndLabel"); } }
-
-	static EnemySpawnController Spawner { get { return Find<EnemySpawnController>("EnemySpawner"); } }
-
-	// No spawner and no enemies: only what a test puts in.
-	static void Calm() {
-		Spawner.enabled = false;
-		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("EnemyPlane"))
-			Object.Destroy(enemy);
-		GameHost.Frames(1);
-	}
-
-	// An enemy of the given type set up by the spawner's own code, placed ahead of the plane.
-	static EnemyPlaneController Spawn(int type, float x, float ahead) {
-		typeof(EnemySpawnController).GetMethod("InstantiateEnemy", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Spawner, new object[] { type, 0 });
-		GameObject enemy = GameObject.FindGameObjectsWithTag("EnemyPlane").Last();
-		enemy.transform.position = new Vector3(x, Plane.position.y, Plane.position.z + ahead);
-		return enemy.GetComponent(typeof(EnemyPlaneController)) as EnemyPlaneController;
-	}
 
 	static void Touch(float x, float y, TouchPhase phase, int frames) {
 		for (int i = 0; i < frames; i++) {

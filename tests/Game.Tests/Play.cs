@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +27,28 @@ public abstract class Play : IDisposable {
 	}
 
 	protected static Transform Plane { get { return GameObject.FindGameObjectWithTag("UserPlane").transform; } }
+
+	protected static GamePlayController Controller { get { return Find<GamePlayController>("GamePlay"); } }
+	protected static GamePlayProperties Round { get { return Find<GamePlayProperties>("GamePlayProperties"); } }
+	protected static Buttons Buttons { get { return Find<Buttons>("ButtonAndLabel"); } }
+
+	protected static EnemySpawnController Spawner { get { return Find<EnemySpawnController>("EnemySpawner"); } }
+
+	// No spawner and no enemies: only what a test puts in.
+	protected static void Calm() {
+		Spawner.enabled = false;
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("EnemyPlane"))
+			UnityEngine.Object.Destroy(enemy);
+		GameHost.Frames(1);
+	}
+
+	// An enemy of the given type set up by the spawner's own code, placed ahead of the plane.
+	protected static EnemyPlaneController Spawn(int type, float x, float ahead) {
+		typeof(EnemySpawnController).GetMethod("InstantiateEnemy", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Spawner, new object[] { type, 0 });
+		GameObject enemy = GameObject.FindGameObjectsWithTag("EnemyPlane").Last();
+		enemy.transform.position = new Vector3(x, Plane.position.y, Plane.position.z + ahead);
+		return enemy.GetComponent(typeof(EnemyPlaneController)) as EnemyPlaneController;
+	}
 
 	public void Dispose() {
 		if (Directory.Exists(data))
