@@ -469,7 +469,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		Rect cc = new Rect(guidedMissile2BaseRect.x, c.y + c.height - weaponSelectWindow.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
 		
 		Rect c0 = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
-		Rect c1 = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
+		Rect c1 = new Rect(guidedMissile2BaseRect.x, c0.y + c0.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
 		
 		
 		guidedMissileTextureBasePosition = new List<Rect>();
