@@ -562,7 +562,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		
 		Rect guidedMissileAmmoBGRect = new Rect(guidedMissileBGRect.x, guidedMissileBGRect.y + guidedMissileBGRect.height, machineAmmoBGRect.width, machineAmmoBGRect.height);
 		GUI.DrawTexture(guidedMissileAmmoBGRect, WeaponBottomBGTexture);
-		GUI.Label(guidedMissileAmmoBGRect, guidedMissileBaseProperties[selectedGuidedMissileNumber].getGuidedMissileCurrentAmmo().ToString(), ammoMiddleCenterStyle);
+		GUI.Label(guidedMissileAmmoBGRect, guidedMissileBaseProperties[userSelectionsScript.getEquippedGuidedMissile()].getGuidedMissileCurrentAmmo().ToString(), ammoMiddleCenterStyle);
 
 		Rect guidedMissileNameRect = new Rect(guidedMissileBGRect.x, machineGunNameRect.y,oneWeaponSize.x, machineGunNameRect.height);
 		GUI.Label(guidedMissileNameRect, "GUIDED MISSILE", ammoMiddleCenterStyle);
