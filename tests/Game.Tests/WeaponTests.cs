@@ -91,6 +91,10 @@ public class WeaponTests : Play {
 		Assert.Null(Item("[exit]"));
 		Assert.NotNull(Item("499"));
 		Assert.Equal("2000 machineGun0", Panel("MACHINE GUN"));
+
+		GameHost.Swipe(700, 250, 300, 250, 10);
+		GameHost.Frames(30);
+		Assert.NotEqual(0, Selections.getSelectedPlane());
 	}
 
 	[Fact]
