@@ -469,7 +469,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		Rect cc = new Rect(guidedMissile2BaseRect.x, c.y + c.height - weaponSelectWindow.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
 		
 		Rect c0 = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
-		Rect c1 = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
+		Rect c1 = new Rect(guidedMissile2BaseRect.x, c0.y + c0.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
 		
 		
 		guidedMissileTextureBasePosition = new List<Rect>();
@@ -562,7 +562,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		
 		Rect guidedMissileAmmoBGRect = new Rect(guidedMissileBGRect.x, guidedMissileBGRect.y + guidedMissileBGRect.height, machineAmmoBGRect.width, machineAmmoBGRect.height);
 		GUI.DrawTexture(guidedMissileAmmoBGRect, WeaponBottomBGTexture);
-		GUI.Label(guidedMissileAmmoBGRect, guidedMissileBaseProperties[selectedGuidedMissileNumber].getGuidedMissileCurrentAmmo().ToString(), ammoMiddleCenterStyle);
+		GUI.Label(guidedMissileAmmoBGRect, guidedMissileBaseProperties[userSelectionsScript.getEquippedGuidedMissile()].getGuidedMissileCurrentAmmo().ToString(), ammoMiddleCenterStyle);
 
 		Rect guidedMissileNameRect = new Rect(guidedMissileBGRect.x, machineGunNameRect.y,oneWeaponSize.x, machineGunNameRect.height);
 		GUI.Label(guidedMissileNameRect, "GUIDED MISSILE", ammoMiddleCenterStyle);
@@ -1300,8 +1300,8 @@ public class WeaponsVerticalSwipe : GUIUniversal
 			
 			showWeaponWindow = false;
 			playClickAudio = false;
-			// Hands over to the add-money window. Both weapon windows are closed, so
-			// AnotherWindowOpened is left as it is.
+			// Hands over to the add-money window. Both weapon windows are closed.
+			objectsAndListsScript.AnotherWindowOpened = false;
 			objectsAndListsScript.ShowAddMoneyWindow = true;
 		}
 	
