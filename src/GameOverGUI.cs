@@ -150,7 +150,9 @@ public class GameOverGUI : GUIUniversal {
             leftColumnSize.x,
             leftColumnSize.y
         );
-        GUI.Label(highLabel, "HIGH", highLabelStyle);
+        if (gamePlayPropertiesScript.getNewHighScore()) {
+            GUI.Label(highLabel, "HIGH", highLabelStyle);
+        }
 
         // above score label
         Rect userScoreLabel = new Rect(
@@ -213,7 +215,7 @@ public class GameOverGUI : GUIUniversal {
         float distance = gamePlayPropertiesScript.getUserFlightDistance();
         // if user flight distance 10000, y value ONLY. 10 km. shorten distance
         if (distance > 10000f) {
-            distance = gamePlayPropertiesScript.getUserFlightDistance() / 1000;
+            distance = gamePlayPropertiesScript.getUserFlightDistance() / 1000f;
         }
         Rect userDestroyedEnemy = new Rect(
             userNewScore.x,

@@ -750,18 +750,13 @@ public class GamePlayController : DifficultyController {
         //Old ammo - Fired ammo = New ammo.
         saveAmmo();
 
-        //Starts wait timer.
+        //Starts wait timer, then loads game over scene.
         StartCoroutine(WaitSeconds());
-
-        //Loads game over scene.
-        Application.LoadLevelAsync("gameOverScene");
     }
 
-    /// <summary>
-    /// It yields one second and then finishes, with no further action.
-    /// </summary>
     IEnumerator WaitSeconds() {
         yield return new WaitForSeconds(1f);
+        Application.LoadLevelAsync("gameOverScene");
     }
 
     public void PlayExplosion() {

@@ -271,7 +271,7 @@ public class GamePlayGUI : GamePlayUniversal
 		{
 			audio.PlayOneShot(ButtonClickAudio);
 			Time.timeScale = 1;
-			
+			gamePlayControllerScript.saveAmmo();
 			writeUserPropScript.writeUserProperties();
 			Application.LoadLevel("planeSelectionScene");
 		}
