@@ -6,7 +6,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, WP8Player, BB10Player }
+	public enum RuntimePlatform { IPhonePlayer, Android, WP8Player, BB10Player }
 
 	public static class Application
 	{
@@ -34,22 +34,18 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float deltaTime { get { return frameStep * timeScale; } }
 		public static float time { get; internal set; }
-		public static int frameCount { get; internal set; }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
 		public Vector2 deltaPosition { get; internal set; }
-		public float deltaTime { get { return Time.deltaTime; } }
 		public TouchPhase phase { get; internal set; }
-		public int tapCount { get { return 1; } }
 	}
 
-	public enum KeyCode { None, Escape, Menu, Space, Return }
+	public enum KeyCode { Escape, Menu }
 
 	public class Gyroscope
 	{
@@ -62,7 +58,6 @@ namespace UnityEngine
 		internal static Touch[] current = new Touch[0];
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		internal static readonly HashSet<string> buttonsDown = new HashSet<string>();
-		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		public static Touch[] touches { get { return (Touch[])current.Clone(); } }
 		public static int touchCount { get { return current.Length; } }
@@ -70,7 +65,8 @@ namespace UnityEngine
 		public static Gyroscope gyro { get; } = new Gyroscope();
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetButtonDown(string buttonName) { return buttonsDown.Contains(buttonName); }
-		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
+		// There are no keys here: the axes rest at zero.
+		public static float GetAxis(string axisName) { return 0f; }
 	}
 
 	// Text assets are the files under Resources (.xml); art is a blank placeholder whose extension gives its type;
@@ -92,7 +88,7 @@ namespace UnityEngine
 				if (Path.GetFileNameWithoutExtension(file) != Path.GetFileName(path)) continue;
 				switch (Path.GetExtension(file))
 				{
-					case ".xml": case ".txt": asset = new TextAsset(File.ReadAllText(file).TrimStart('\uFEFF')); break;
+					case ".xml": asset = new TextAsset(File.ReadAllText(file).TrimStart('\uFEFF')); break;
 					case ".png": asset = new Texture2D(); break;
 					case ".ttf": asset = new Font(); break;
 					case ".wav": asset = new AudioClip(); break;
@@ -127,7 +123,6 @@ namespace UnityEngine
 	{
 		public static Action<string> logHandler = Console.WriteLine;
 		public static void Log(object message) { logHandler(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log(message); }
 		public static void LogException(Exception exception) { Log(exception.ToString()); }
 	}

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (4.x): physics, audio, rendering, particles, camera and the asset types.
 // Nothing is drawn or heard: these components hold the values set on them; rigidbodies move and colliders overlap.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -18,28 +19,19 @@ namespace UnityEngine
 		public bool Contains(Vector3 p) { return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z; }
 		public void Encapsulate(Bounds o)
 		{
-			Vector3 lo = new Vector3(Mathf.Min(min.x, o.min.x), Mathf.Min(min.y, o.min.y), Mathf.Min(min.z, o.min.z));
-			Vector3 hi = new Vector3(Mathf.Max(max.x, o.max.x), Mathf.Max(max.y, o.max.y), Mathf.Max(max.z, o.max.z));
+			Vector3 lo = new Vector3(Math.Min(min.x, o.min.x), Math.Min(min.y, o.min.y), Math.Min(min.z, o.min.z));
+			Vector3 hi = new Vector3(Math.Max(max.x, o.max.x), Math.Max(max.y, o.max.y), Math.Max(max.z, o.max.z));
 			center = (lo + hi) * 0.5f;
 			size = hi - lo;
 		}
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
+	// A unit mass: a force changes the velocity over the frame's time.
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public bool useGravity = true;
-		public bool isKinematic;
-		public float mass = 1f;
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
-		{
-			bool perMass = mode == ForceMode.Force || mode == ForceMode.Impulse;
-			bool overTime = mode == ForceMode.Force || mode == ForceMode.Acceleration;
-			velocity += force * (perMass ? 1f / mass : 1f) * (overTime ? Time.deltaTime : 1f);
-		}
-		public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddForce(new Vector3(x, y, z), mode); }
+		public void AddForce(float x, float y, float z) { velocity += new Vector3(x, y, z) * Time.deltaTime; }
 	}
 
 	public class Collider : Component
@@ -61,15 +53,12 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
+		internal float distance;
 	}
 
 	public static class Physics
@@ -91,25 +80,22 @@ namespace UnityEngine
 				{
 					if (Mathf.Abs(d[i]) < 1e-7f) { miss = o[i] < lo[i] || o[i] > hi[i]; continue; }
 					float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
-					near = Mathf.Max(near, Mathf.Min(t1, t2));
-					far = Mathf.Min(far, Mathf.Max(t1, t2));
+					near = Math.Max(near, Math.Min(t1, t2));
+					far = Math.Min(far, Math.Max(t1, t2));
 					miss = near > far;
 				}
 				if (miss || (hit && near >= hitInfo.distance)) continue;
 				hit = true;
 				hitInfo.collider = c;
 				hitInfo.distance = near;
-				hitInfo.point = ray.GetPoint(near);
 			}
 			return hit;
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material material;
 		public Vector3 size = Vector3.one;
 		public Bounds bounds { get { return new Bounds(transform.position, size); } }
 	}
@@ -123,14 +109,11 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop, mute, playOnAwake = true;
-		public bool isPlaying { get; private set; }
+		public bool loop;
 		// What was played, in order: nothing is heard here.
 		public List<AudioClip> played = new List<AudioClip>();
-		public void Play() { isPlaying = clip != null; if (clip != null) played.Add(clip); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { PlayOneShot(clip); }
 		public void PlayOneShot(AudioClip clip) { if (clip != null) played.Add(clip); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { PlayOneShot(clip); }
 		internal override Component CloneFor(GameObject target)
 		{
 			AudioSource a = (AudioSource)base.CloneFor(target);
@@ -143,16 +126,11 @@ namespace UnityEngine
 	{
 		public float duration = 1f;
 		public float startLifetime = 1f;
-		public bool enableEmission = true;
-		public bool isPlaying = true;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public class ParticleEmitter : Component
 	{
 		public float minSize = 1f, maxSize = 1f;
-		public bool emit = true;
 	}
 
 	public class ParticleAnimator : Component
@@ -181,9 +159,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f;
+		const double fieldOfView = 60 * Math.PI / 180;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public static Camera main
 		{
 			get
@@ -192,21 +169,17 @@ namespace UnityEngine
 				return go == null ? null : go.camera;
 			}
 		}
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		// Perspective: viewport (0..1, 0..1) at distance z in front of the camera.
 		public Vector3 ViewportToWorldPoint(Vector3 p)
 		{
-			float h = 2f * p.z * Mathf.Sin(fieldOfView * Mathf.Deg2Rad / 2) / Mathf.Cos(fieldOfView * Mathf.Deg2Rad / 2);
-			Vector3 local = new Vector3((p.x - 0.5f) * h * aspect, (p.y - 0.5f) * h, p.z);
+			float h = (float)(2 * p.z * Math.Tan(fieldOfView / 2));
+			Vector3 local = new Vector3((p.x - 0.5f) * h * Screen.width / Screen.height, (p.y - 0.5f) * h, p.z);
 			return transform.position + transform.rotation * local;
 		}
 	}
 
-	public class Texture : Object
-	{
-		public int width, height;
-	}
+	public class Texture : Object { }
 	public class Texture2D : Texture { }
 	public class Font : Object { }
 	public class Material : Object { }
@@ -232,8 +205,7 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		public static int vibrations;
-		public static void Vibrate() { vibrations++; }
+		public static void Vibrate() { }
 	}
 
 	public static class SystemInfo

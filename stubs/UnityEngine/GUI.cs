@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
 	public class GUIStyleState
 	{
@@ -21,9 +20,7 @@ namespace UnityEngine
 		public Font font;
 		public int fontSize;
 		public TextAnchor alignment;
-		public FontStyle fontStyle;
-		public bool wordWrap, richText = true;
-		public GUIStyleState normal = new GUIStyleState(), active = new GUIStyleState(), hover = new GUIStyleState();
+		public GUIStyleState normal = new GUIStyleState(), active = new GUIStyleState();
 
 		// Width grows with the font size and the visible text length; rich-text tags take no room.
 		public Vector2 CalcSize(GUIContent content)
@@ -37,10 +34,7 @@ namespace UnityEngine
 	public class GUIContent
 	{
 		public string text;
-		public Texture image;
-		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
 	}
 
 	// One thing an OnGUI pass drew, with its rect on the screen.
@@ -68,8 +62,6 @@ namespace UnityEngine
 		static readonly Stack<Vector2> offsets = new Stack<Vector2>();
 		static Vector2 offset;
 
-		public static bool enabled = true;
-		public static Color color = Color.white;
 		public static int depth { get { return current == null ? 0 : current.guiDepth; } set { if (current != null) current.guiDepth = value; } }
 
 		internal static void BeginPass(Vector2? press, Vector2? release)
@@ -88,17 +80,14 @@ namespace UnityEngine
 
 		static bool Clicked(Rect r)
 		{
-			if (pressAt == null || releaseAt == null || (modalOpen && !inModal) || !enabled) return false;
+			if (pressAt == null || releaseAt == null || (modalOpen && !inModal)) return false;
 			Rect a = Absolute(r);
 			if (!a.Contains(pressAt.Value) || !a.Contains(releaseAt.Value)) return false;
 			pressAt = releaseAt = null;
 			return true;
 		}
 
-		public static void Label(Rect position, string text) { Record("label", text, position); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("label", text, position); }
-		public static void Box(Rect position, string text) { Record("box", text, position); }
-		public static void Box(Rect position, string text, GUIStyle style) { Record("box", text, position); }
 
 		public static bool Button(Rect position, string text) { Record("button", text, position); return Clicked(position); }
 		// A button with no text is shown by its background texture.
@@ -107,17 +96,10 @@ namespace UnityEngine
 			Texture2D background = style == null ? null : style.normal.background;
 			return Button(position, string.IsNullOrEmpty(text) && background != null ? "[" + background.name + "]" : text);
 		}
-		public static bool Button(Rect position, Texture image) { Record("image", TextureName(image), position); return Clicked(position); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return Button(position, image); }
 
 		static string TextureName(Texture t) { return t == null ? "(none)" : t.name; }
-		public static void DrawTexture(Rect position, Texture image)
-		{
-			Record("texture", TextureName(image), position);
-			items[items.Count - 1].alpha = color.a;
-		}
+		public static void DrawTexture(Rect position, Texture image) { Record("texture", TextureName(image), position); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image); }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { DrawTexture(position, image); }
 
 		public static void BeginGroup(Rect position)
 		{
@@ -139,7 +121,6 @@ namespace UnityEngine
 			return clientRect;
 		}
 
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) { return DoWindow(id, clientRect, func, text, false); }
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) { return DoWindow(id, clientRect, func, text, false); }
 		public static Rect ModalWindow(int id, Rect clientRect, WindowFunction func, string text) { return DoWindow(id, clientRect, func, text, true); }
 		public static Rect ModalWindow(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) { return DoWindow(id, clientRect, func, text, true); }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		string objectName = "";
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		public int GetInstanceID() { return id; }
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static bool operator ==(Object a, Object b)
@@ -43,7 +42,6 @@ namespace UnityEngine
 		}
 
 		public static void Destroy(Object obj) { if (!IsNull(obj)) Engine.Destroy(obj); }
-		public static void Destroy(Object obj, float t) { Destroy(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target is Component c ? c.gameObject : target as GameObject;
@@ -72,7 +70,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return components[0] as Transform; } }
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy { get { return selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		internal bool live { get { return !destroyed && !asset; } }
 
@@ -92,7 +89,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
 			return null;
 		}
-		public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
 
 		public Component GetComponentInChildren(Type type)
 		{
@@ -116,7 +112,6 @@ namespace UnityEngine
 			return c;
 		}
 		public Component AddComponent(string className) { return AddComponent(Engine.FindComponentType(className)); }
-		public T AddComponent<T>() where T : Component { return AddComponent(typeof(T)) as T; }
 
 		public static GameObject Find(string name)
 		{
@@ -157,7 +152,6 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
 
 		public Renderer renderer { get { return go.renderer; } }
@@ -189,7 +183,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 		internal int guiDepth;
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -205,8 +198,6 @@ namespace UnityEngine
 			return StartCoroutine((IEnumerator)m.Invoke(this, null));
 		}
 
-		public void StopAllCoroutines() { coroutines.Clear(); }
-
 		internal override Component CloneFor(GameObject target)
 		{
 			MonoBehaviour c = (MonoBehaviour)Activator.CreateInstance(GetType(), true);
@@ -217,8 +208,6 @@ namespace UnityEngine
 					if (!f.IsInitOnly) f.SetValue(c, f.GetValue(this));
 			return c;
 		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class YieldInstruction { }
@@ -269,7 +258,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	public class UnityException : Exception

@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine (4.x): Transform, a position and rotation in a parent hierarchy.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
@@ -24,8 +23,6 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
 		// Setting the parent keeps the world position and rotation, as in Unity.
 		public Transform parent
 		{
@@ -43,20 +40,7 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public Transform Find(string name)
-		{
-			foreach (Transform child in children) if (child.name == name) return child;
-			return null;
-		}
-		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
-
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public void Translate(Vector3 translation) { position += rotation * translation; }
 
 		internal override Component CloneFor(GameObject target)
 		{
