@@ -68,7 +68,7 @@ public class PlanePropertiesGUI : GUIUniversal {
 
 	private void Start(){
 		
-		audio.PlayOneShot(doorAudio);
+		audio.PlayOneShot(DoorAudio);
 		
 		GameObject userSelectionGameObject = GameObject.Find("UserSelection");
 		try{
@@ -130,7 +130,7 @@ public class PlanePropertiesGUI : GUIUniversal {
 		doorAudio = DoorAudio;
 		buttonClickAudio = ButtonClickAudio;
 		backButtonAudio = BackButtonAudio;
-		buyUpgradeAudio = buyUpgradeAudio;
+		buyUpgradeAudio = BuyAudio;
 
 		//Screen measures properties	
 		oneRowHeight = Screen.height / 3.5f / 9;
