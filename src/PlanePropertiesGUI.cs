@@ -316,11 +316,11 @@ public class PlanePropertiesGUI : GUIUniversal {
 		// The window opens only for an owned plane. Otherwise the flag is cleared at once, so a
 		// tap on an unowned plane leaves nothing pending for when an owned one is selected later.
 		if(showPlanePropertiesWindow && ownedPlaneList[selectedPlaneNumber] ){		 				
+			// This is set on every pass while the window is shown, before the window is drawn, so
+			// the back button inside it can clear it.
+			objectsAndListsScript.AnotherWindowOpened = true;			
 			//Upgrade window
 			GUI.ModalWindow(0, upgradeWindowRect, UpgradeWindowFunction, string.Empty, middleCenterStyle);
-			// This is set on every pass while the window is shown. It is cleared only by the back
-			// button below.
-			objectsAndListsScript.AnotherWindowOpened = true;			
 		} else{
 			showPlanePropertiesWindow = false;
 		}		
