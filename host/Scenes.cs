@@ -77,6 +77,8 @@ public static class Scenes {
 		GameObject properties = Make("PlanePropertiesGUI", typeof(PlanePropertiesGUI), typeof(UpgradePlaneController), typeof(AudioSource));
 		Get<UpgradePlaneController>(properties).upgradePriceListXML = Resources.Load("UpgradePriceList", typeof(TextAsset)) as TextAsset;
 
+		Make("AddMoneyGUI", typeof(AddMoneyGUI), typeof(AudioSource));
+
 		Make("ClearUnusedAssets", typeof(ClearUnusedAssets));
 	}
 
