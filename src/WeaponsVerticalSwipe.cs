@@ -1300,8 +1300,8 @@ public class WeaponsVerticalSwipe : GUIUniversal
 			
 			showWeaponWindow = false;
 			playClickAudio = false;
-			// Hands over to the add-money window. Both weapon windows are closed.
-			objectsAndListsScript.AnotherWindowOpened = false;
+			// Hands over to the add-money window. Both weapon windows are closed, so
+			// AnotherWindowOpened is left as it is.
 			objectsAndListsScript.ShowAddMoneyWindow = true;
 		}
 	

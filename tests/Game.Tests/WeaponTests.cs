@@ -92,6 +92,8 @@ public class WeaponTests : Play {
 		Assert.NotNull(Item("499"));
 		Assert.Equal("2000 machineGun0", Panel("MACHINE GUN"));
 
+		Assert.True(Shows(">1500<"));
+		TapOn(Find<GUIUniversal>("AddMoneyGUI").BackString);
 		GameHost.Swipe(700, 250, 300, 250, 10);
 		GameHost.Frames(30);
 		Assert.NotEqual(0, Selections.getSelectedPlane());
