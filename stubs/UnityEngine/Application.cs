@@ -75,7 +75,7 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
-		public static string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+		static readonly string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static Object Load(string path)
 		{

@@ -34,7 +34,7 @@ public class PlaneSelectionTests : Play {
 		GameHost.Frames(1);
 	}
 
-	static UsersPlaneBaseProperties Plane(int id) { return Lists.getUserPlaneBaseProperties()[id]; }
+	static UsersPlaneBaseProperties PlaneProperties(int id) { return Lists.getUserPlaneBaseProperties()[id]; }
 
 	[Fact]
 	public void PlanesAreBrowsedByArrowsAndSwipeWithThePanelFollowing() {
@@ -130,7 +130,7 @@ public class PlaneSelectionTests : Play {
 		Assert.NotNull(Item("+2 FOR <color=#FF6600>400</color>"));
 
 		TapRow("SPEED");
-		Assert.Equal(400, Plane(0).getCurrentPlaneSpeed());
+		Assert.Equal(400, PlaneProperties(0).getCurrentPlaneSpeed());
 		Assert.NotNull(Item("2600"));
 		Assert.NotNull(Item("UPGRADE FOR <color=#FF6600>800</color>"));
 		Assert.Contains(audio.played, clip => clip.name == "BuyAudio");
@@ -142,7 +142,7 @@ public class PlaneSelectionTests : Play {
 
 		Start();
 		Assert.NotNull(Item("2600"));
-		Assert.Equal(400, Plane(0).getCurrentPlaneSpeed());
+		Assert.Equal(400, PlaneProperties(0).getCurrentPlaneSpeed());
 	}
 
 	[Fact]
@@ -151,13 +151,13 @@ public class PlaneSelectionTests : Play {
 		TapOn("planePropertiesBG");
 		for (int i = 0; i < 3; i++)
 			TapRow("SPEED");
-		Assert.Equal(600, Plane(0).getCurrentPlaneSpeed());
+		Assert.Equal(600, PlaneProperties(0).getCurrentPlaneSpeed());
 		Assert.Null(RowButton("SPEED"));
 
 		TapRow("STEERING");
 		Assert.NotNull(Item("200"));
 		TapRow("STEERING");
-		Assert.Equal(25, Plane(0).getCurrentPlaneSteering());
+		Assert.Equal(25, PlaneProperties(0).getCurrentPlaneSteering());
 		Assert.NotNull(Item("200"));
 		Assert.False(Shows("UPGRADE FOR"));
 		Assert.True(Shows(">1500<"));
