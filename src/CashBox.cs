@@ -11,6 +11,8 @@ public class CashBox : MonoBehaviour
     private GamePlayProperties gamePlayPropertiesScript;
     private ObjectsAndLists objectsAndListsScript;
     private GameObject userPlaneGO;
+    // Destroy takes effect at the end of the frame; this keeps a second projectile in the same frame from being paid for.
+    private bool cashPaid;
 
     public int getBoxCashCount()
     {
@@ -35,8 +37,6 @@ public class CashBox : MonoBehaviour
                 gamePlayPropertiesScript = gamePlayPropertiesGO.GetComponent(typeof(GamePlayProperties)) as GamePlayProperties;
             }
         }
-        userPlaneGO = GameObject.FindGameObjectWithTag("UserPlane");
-
         GameObject userSelection = GameObject.Find("UserSelection");
         objectsAndListsScript = userSelection.GetComponent(typeof(ObjectsAndLists)) as ObjectsAndLists;
    
@@ -44,8 +44,9 @@ public class CashBox : MonoBehaviour
 	
 	void Update ()
     {
-        // While the game is paused, the crate is never despawned.
-        if (!objectsAndListsScript.getGamePaused())
+        // While the game is paused or the plane is gone, the crate is never despawned.
+        userPlaneGO = GameObject.FindGameObjectWithTag("UserPlane");
+        if (!objectsAndListsScript.getGamePaused() && userPlaneGO != null)
         {
             if (userPlaneGO.transform.position.z - 5f > this.transform.position.z)
             {
@@ -57,6 +58,10 @@ public class CashBox : MonoBehaviour
 
     void OnTriggerEnter(Collider myCollision)
     {
+        if (cashPaid)
+        {
+            return;
+        }
         if (myCollision.gameObject.tag == "Bullet")
         {
             Destroy(myCollision.gameObject);
@@ -64,18 +69,21 @@ public class CashBox : MonoBehaviour
             // Destroy takes effect at the end of the frame, so the payout after it still runs. The
             // projectile is consumed as well.
             gamePlayPropertiesScript.changeUserEarnedMoney(boxCashCount);      
+            cashPaid = true;
         }
         else if (myCollision.gameObject.tag == "Missile")
         {
             Destroy(myCollision.gameObject);
             Destroy(this.gameObject);
             gamePlayPropertiesScript.changeUserEarnedMoney(boxCashCount);      
+            cashPaid = true;
         }
         else if (myCollision.gameObject.tag == "GuidedMissile")
         {
             Destroy(myCollision.gameObject);
             Destroy(this.gameObject);
             gamePlayPropertiesScript.changeUserEarnedMoney(boxCashCount);      
+            cashPaid = true;
         }
     }
 }

@@ -138,14 +138,23 @@ public class CrateTests : Play {
 	}
 
 	[Fact]
-	public void AShotCashCratePaysItsCashOnce() {
+	public void AShotCashCratePaysOnceAndOneDroppedWhileThePlaneIsGoneRaisesNoFault() {
 		StartRound();
 		Calm();
 		GameHost.Frames(50);
 		GameObject crate = Drop("AddCashBox", Plane.position.x, 80);
-		GameHost.Tap(300, 300);
-		GameHost.Frames(20);
+		GameHost.Frames(1);
+		int cash = (crate.GetComponent(typeof(CashBox)) as CashBox).getBoxCashCount();
+		GameHost.Hold(900, 400, 20);
+		GameHost.Frames(10);
 		Assert.True(crate == null);
-		Assert.InRange(Round.getUserEarnedMoney(), 5, 14);
+		Assert.Equal(cash, Round.getUserEarnedMoney());
+
+		BoxCreator creator = Creator(Plane.position.x, 200, 0);
+		Controller.changeUserPlaneHealth(-500);
+		GameHost.Frames(2);
+		creator.createBox();
+		GameHost.Frames(20);
+		Assert.Empty(Engine.errors);
 	}
 }
