@@ -949,11 +949,11 @@ public class EnemyPlaneController : MonoBehaviour {
 				// getWeaponDamage is applied here without an int cast, unlike the bullet and
 				// missile branches.
 				enemyArmor -= guidedMissileMoveScriptTemp.getWeaponDamage();
+				
+				//missile hit target ++1, only for a launched missile, not one still on the plane's wing
+				gamePlayPropertiesScript.changeGuidedMissileHitTarget(1);
+				lastHitWeapon = "GuidedMissile";
 			}
-			
-			//missile hit target ++1
-			gamePlayPropertiesScript.changeGuidedMissileHitTarget(1);
-			lastHitWeapon = "GuidedMissile";
 			
 			//move the enemy in a different way to prevent racketear
 			EscapeWeaponEnemyMove escapeWeaponEnemyMoveTemp = GetComponent(typeof(EscapeWeaponEnemyMove)) as EscapeWeaponEnemyMove;

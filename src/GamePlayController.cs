@@ -193,8 +193,8 @@ public class GamePlayController : DifficultyController {
             else if (userPlaneHealth <= (gamePlayPlanePropertiesScript.getCurrentPlaneArmor() * 1.5f / 2)
                 && smokeInitiated == false) {
                 float random = Random.Range(-2f, 2f);
-                // The smoke is spawned only once per plane life because smokeInitiated is never
-                // reset in this class.
+                // The smoke is spawned only once per plane life; RestartUserPlane clears
+                // smokeInitiated for the new plane.
                 instantiatedDamageSmoke = Instantiate(damageSmokeGO, new Vector3(userPlaneGO.gameObject.transform.position.x + 2,
                         userPlaneGO.gameObject.transform.position.y + 0.0069F, userPlaneGO.gameObject.transform.position.z - 1),
                         new Quaternion(0, 180, 0, 0)) as GameObject;
@@ -409,6 +409,7 @@ public class GamePlayController : DifficultyController {
                     setUserPlaneForGameScript.CreateUserPlane(userPlanePos, userMachineGunAmmo, userMissileAmmo, userGuidedMissileAmmo);
 
                     setUserPlaneHealth();
+                    smokeInitiated = false;
                     userPlaneGO = GameObject.FindGameObjectWithTag("UserPlane");
 
                     audioPlayed = false;

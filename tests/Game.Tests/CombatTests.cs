@@ -104,6 +104,7 @@ public class CombatTests : Play {
 		GameHost.Frames(1);
 		Assert.Equal(150 - 25, Controller.getUserPlaneHealth());
 		Assert.Empty(GameObject.FindGameObjectsWithTag("EnemyPlane"));
+		Assert.Equal(0, Round.getGuidedMissileHitTarget());
 
 		EnemyPlaneController gunner = Spawn(0, Plane.position.x, 100);
 		gunner.setMachineGunFeature(true);
@@ -122,6 +123,10 @@ public class CombatTests : Play {
 		Assert.NotNull(GameObject.FindGameObjectWithTag("UserPlane"));
 		Assert.Equal(150, Controller.getUserPlaneHealth());
 		Assert.True(Controller.getInvulnerabilityActive());
+		GameHost.Frames(1);
+		Controller.changeUserPlaneHealth(-75);
+		GameHost.Frames(1);
+		Assert.True(GameObject.Find("DamageSmoke(Clone)").transform.parent == Plane);
 	}
 
 	[Fact]
