@@ -25,5 +25,7 @@ public static class Program {
 		string line;
 		while (!Engine.quitRequested && (line = Console.ReadLine()) != null)
 			Console.Write(GameHost.Command(line));
+		// Leaving the app, however it ends, pauses it first on the device, so the game saves its progress.
+		Engine.ApplicationPause(true);
 	}
 }

@@ -96,6 +96,34 @@ public class PauseAndEndTests : Play {
 		GameHost.Frames(5);
 	}
 
+	// Typed input for the start program; the code between the lines runs as the player's moves.
+	class Typed : System.IO.TextReader {
+		readonly IEnumerator<string> lines;
+		public Typed(IEnumerable<string> lines) { this.lines = lines.GetEnumerator(); }
+		public override string ReadLine() { return lines.MoveNext() ? lines.Current : null; }
+	}
+
+	IEnumerable<string> RoundToGameOverThenQuit() {
+		yield return "frames 3";
+		yield return "tap 1033 579";
+		yield return "frames 5";
+		Round.changeUserScore(30);
+		Round.changeUserEarnedMoney(50);
+		LoseAllLives();
+		yield return "tap 567 500";
+		yield return "frames 2";
+		yield return "quit";
+	}
+
+	[Fact]
+	public void LeavingTheStartProgramPausesTheAppSoTheRoundIsSaved() {
+		System.Console.SetIn(new Typed(RoundToGameOverThenQuit()));
+		Program.Main(new[] { "--data", data });
+		Start();
+		Assert.NotNull(Item("3050"));
+		Assert.Equal(30, Lists.getGameModeBasePropertiesList()[0].getGameModeHighScore());
+	}
+
 	[Fact]
 	public void EscapeTwiceWithinTwoSecondsQuits() {
 		Start();
