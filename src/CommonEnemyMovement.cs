@@ -139,6 +139,8 @@ public class CommonEnemyMovement : MonoBehaviour {
 					transform.rotation = Quaternion.Euler(0, 0, 0);
 					directionLeft = false;
 					directionRight = false;
+					// Going straight ends a reversal in progress, so a new hold time and steer roll follow.
+					changeDirectionTime = 12;
 			}
 			else if(randomSteerDirection <= leftMovementPossibility){				
 				if(directionRight){

@@ -367,7 +367,7 @@ public class EnemyPlaneController : MonoBehaviour {
 				float  randStmp = Random.Range(-0.02f, 0.02f);
 				
 				//instantiate the smoke
-				GameObject damageSmokeGOTemp = (GameObject) Instantiate(damageSmokeGO, new Vector3(transform.position.x + randStmp, transform.position.y + 0.0069f, transform.position.z + 0.012f), new Quaternion(0, 0, 0, 0));
+				GameObject damageSmokeGOTemp = (GameObject) Instantiate(damageSmokeGO, new Vector3(transform.position.x + randStmp, transform.position.y + 0.0069f, transform.position.z + 0.012f), Quaternion.identity);
 				
 				//set the parent game object as the enemy plane
 				damageSmokeGOTemp.transform.parent = this.gameObject.transform;
@@ -383,14 +383,14 @@ public class EnemyPlaneController : MonoBehaviour {
 			Vector3 forwardLeft = new Vector3(1, 0, -0.33f);
    			//right forward ray
 			Vector3 forwardRight = transform.TransformDirection(Vector3.right);
-   			// The three rays are cast with negated directions, so they point along this plane's
-   			// local -forward and -right. The diagonal uses a fixed world vector and does not
-   			// rotate with the plane. Only the first ray that hits any collider is examined. If the
-   			// forward ray hits something that is not an enemy, the left and right rays are never
-   			// cast in that frame.
+   			// The forward and right rays are cast with negated directions, so they point along this
+   			// plane's local -forward and -right, the way it flies. The diagonal uses a fixed world
+   			// vector, already forward-left in that frame, and does not rotate with the plane. Only
+   			// the first ray that hits any collider is examined. If the forward ray hits something
+   			// that is not an enemy, the left and right rays are never cast in that frame.
    			RaycastHit hitForward;
 			Ray ForwardRay = new Ray(transform.position, -forward);
-			Ray ForwardLeftRay = new Ray(transform.position, -forwardLeft);
+			Ray ForwardLeftRay = new Ray(transform.position, forwardLeft);
 			Ray ForwardRightRay = new Ray(transform.position, -forwardRight);
 			
 			//forward distance is different for "normal" enemy and bomber
@@ -652,12 +652,11 @@ public class EnemyPlaneController : MonoBehaviour {
 			    currentDirectionStraight || forwardDirectionStraight )
 			{
 				// Both branches below apply the same settings to the plane that was hit. Only the
-				// combined move type also clears its escape flag. The component is chosen by this
-				// plane's movement type, not the hit plane's. If the two types differ,
-				// GetComponent returns null and the hit plane is left unchanged. The speed applied
-				// is initialSpeed clamped to 0..1.25 x this plane's current speed. For example,
-				// initial 8 with current 4 gives 5, and a current speed of 0 gives 0.
-				if(getMovementType() == 0)
+				// combined move type also clears its escape flag. The component is chosen by the
+				// hit plane's movement type. The speed applied is initialSpeed clamped to 0..1.25 x
+				// this plane's current speed. For example, initial 8 with current 4 gives 5, and a
+				// current speed of 0 gives 0.
+				if(enemyTemp.getMovementType() == 0)
 				{
 					//find movet script of forward object
 					RandomEnemyMove randomEnemy = hitForward.collider.gameObject.GetComponent(typeof(RandomEnemyMove)) as RandomEnemyMove;
@@ -673,7 +672,7 @@ public class EnemyPlaneController : MonoBehaviour {
 						randomEnemy.setChangeDirectionTime(12);					
 					}					
 				}
-				else if(getMovementType() == 1)
+				else if(enemyTemp.getMovementType() == 1)
 				{
 					KamikazeEnemyMove kamikazeEnemy = hitForward.collider.gameObject.GetComponent(typeof(KamikazeEnemyMove)) as KamikazeEnemyMove;
 					
@@ -685,7 +684,7 @@ public class EnemyPlaneController : MonoBehaviour {
 						kamikazeEnemy.setChangeDirectionTime(12);					
 					}					
 				}
-				else if(getMovementType() == 2)
+				else if(enemyTemp.getMovementType() == 2)
 				{
 					EscapeWeaponEnemyMove escapeWeaponEnemy = hitForward.collider.gameObject.GetComponent(typeof(EscapeWeaponEnemyMove)) as EscapeWeaponEnemyMove;
 					
@@ -715,7 +714,7 @@ public class EnemyPlaneController : MonoBehaviour {
 			else
 			{
 				//change the forward enemy's move attributes
-				if(getMovementType() == 0)
+				if(enemyTemp.getMovementType() == 0)
 				{
 					RandomEnemyMove randomEnemyTemp1 = hitForward.collider.gameObject.GetComponent(typeof(RandomEnemyMove)) as RandomEnemyMove;
 					
@@ -726,7 +725,7 @@ public class EnemyPlaneController : MonoBehaviour {
 						randomEnemyTemp1.setChangeDirectionTime(12);					
 					}					
 				}
-				else if(getMovementType() == 1)
+				else if(enemyTemp.getMovementType() == 1)
 				{
 					KamikazeEnemyMove kamikazeEnemy1 = hitForward.collider.gameObject.GetComponent(typeof(KamikazeEnemyMove)) as KamikazeEnemyMove;
 					
@@ -737,7 +736,7 @@ public class EnemyPlaneController : MonoBehaviour {
 						kamikazeEnemy1.setChangeDirectionTime(12);					
 					}					
 				}
-				else if(getMovementType() == 2)
+				else if(enemyTemp.getMovementType() == 2)
 				{
 					EscapeWeaponEnemyMove escapeWeaponEnemy1 = hitForward.collider.gameObject.GetComponent(typeof(EscapeWeaponEnemyMove)) as EscapeWeaponEnemyMove;
 					

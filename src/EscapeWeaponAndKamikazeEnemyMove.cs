@@ -42,7 +42,9 @@ public class EscapeWeaponAndKamikazeEnemyMove : CommonEnemyMovement {
 		GameObject objectsAndListsGO = GameObject.Find("UserSelection");
 		objectsAndListsScript = objectsAndListsGO.GetComponent(typeof(ObjectsAndLists)) as ObjectsAndLists;
 		userPlaneGO = GameObject.FindGameObjectWithTag("UserPlane");
-		userPlaneControllerScript = userPlaneGO.GetComponent(typeof(UserPlaneController)) as UserPlaneController;
+		if(userPlaneGO != null){
+			userPlaneControllerScript = userPlaneGO.GetComponent(typeof(UserPlaneController)) as UserPlaneController;
+		}
 		GameObject buttonsGO = GameObject.Find("ButtonAndLabel");
 		buttonsScript = buttonsGO.GetComponent(typeof(Buttons)) as Buttons;
 		
@@ -103,9 +105,11 @@ public class EscapeWeaponAndKamikazeEnemyMove : CommonEnemyMovement {
 			calculate.z -= (enemySpeed/1780.0f) - objectsAndListsScript.getUserPlaneSpeed();
 			this.transform.position = new Vector3(calculate.x, calculate.y, calculate.z);
 			
-			// Positive means the enemy is ahead of the player; this reads userPlaneGO without a
-			// null test, unlike the lookup above.
-			distanceWithUserPlane = (int)(this.transform.position.z - userPlaneGO.transform.position.z); 
+			// Positive means the enemy is ahead of the player; with no player plane the last
+			// distance is kept.
+			if(userPlaneGO != null){
+				distanceWithUserPlane = (int)(this.transform.position.z - userPlaneGO.transform.position.z); 
+			}
 			
 			if(distanceWithUserPlane < 220){// look at user
 				(GetComponent(typeof(EnemyPlaneController))as EnemyPlaneController).setUserOnView(true);
@@ -138,7 +142,9 @@ public class EscapeWeaponAndKamikazeEnemyMove : CommonEnemyMovement {
 				
 				// Kamikaze tracking starts only when no dodge is running; a dodge lasts 30 frames.
 				if(escapeMovementTime == 0){
-					KamikazeMovement();	
+					if(userPlaneGO != null){
+						KamikazeMovement();	
+					}
 				}
 				else if(escapeMovementTime < 0){
 					escapeMovementTime = 0;

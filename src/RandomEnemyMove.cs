@@ -186,8 +186,7 @@ public class RandomEnemyMove : CommonEnemyMovement {
 				// if delaytime up call, get random movementDirection if does not call, enemy plane zigzag so mush
 				if(getChangeDirectionTime() == 12) {
 					// get movementDirection randomly calculate
-                    System.Random cRandom = new System.Random();
-					randomMovementDirection = cRandom.Next(1, 50) * 2;
+					randomMovementDirection = Random.Range(1, 50) * 2;
 
 				}
 				// call random movement with movement possibilities

@@ -84,6 +84,8 @@ public class CombatTests : Play {
 		Assert.Equal(8, Round.getBulletHitTarget());
 
 		EnemyPlaneController second = Spawn(0, Plane.position.x, 80);
+		GameHost.Frames(1);
+		second.rigidbody.velocity = Vector3.zero;
 		GameHost.Tap(300, 300);
 		GameHost.Frames(40);
 		Assert.True(second == null);
@@ -149,7 +151,7 @@ public class CombatTests : Play {
 	}
 
 	[Fact]
-	public void AnEnemyKeepsItsSidewaysSpeedOverAPause() {
+	public void AnEnemyKeepsItsSidewaysSpeedOverAPauseGivesWayToAnotherAndGoingStraightEndsATurn() {
 		StartRound();
 		Calm();
 		EnemyPlaneController enemy = Spawn(0, Plane.position.x, 600);
@@ -162,6 +164,21 @@ public class CombatTests : Play {
 		Lists.setGamePaused(false);
 		GameHost.Frames(1);
 		Assert.Equal(new Vector3(5, 0, 0), enemy.rigidbody.velocity);
+
+		// A weaving enemy sees a kamikaze one on its forward-left (+x) and slows it to its own speed.
+		UnityEngine.Object.Destroy(enemy.gameObject);
+		EnemyPlaneController weaver = Spawn(0, Plane.position.x, 400);
+		EnemyPlaneController kamikaze = Spawn(1, Plane.position.x + 16, 400);
+		GameHost.Frames(1);
+		Assert.Equal(250f, (kamikaze.GetComponent(typeof(KamikazeEnemyMove)) as KamikazeEnemyMove).getEnemySpeed());
+
+		// Going straight part-way through a reversal ends it: a new hold time follows.
+		RandomEnemyMove mover = weaver.GetComponent(typeof(RandomEnemyMove)) as RandomEnemyMove;
+		mover.setChangeDirectionTime(10);
+		mover.setRandomMovementTime(0);
+		mover.RandomMovement(50, 60, 100, 40, 30, 60);
+		Assert.Equal(12, mover.getChangeDirectionTime());
+		Assert.InRange(mover.randomMovementTime, 30, 59);
 	}
 
 	[Fact]
