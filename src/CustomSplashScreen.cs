@@ -10,7 +10,7 @@ public class CustomSplashScreen : MonoBehaviour {
 	{
 		// set the texture to full screen size
 
-		if((float)Screen.width/Screen.height == 1.5f){
+		if((float)Screen.width/Screen.height <= 1.5f){
 			splashTexture = Resources.Load ("Texture/SplashScreen/girisEkrani4-3") as Texture2D;
 		}else{
 			splashTexture = Resources.Load ("Texture/SplashScreen/girisEkrani16-9") as Texture2D;

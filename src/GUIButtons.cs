@@ -95,8 +95,8 @@ public class GUIButtons : GUIUniversal {
 		
 		//show back button and bottom line
 		backButtonStyle 				= 	new GUIStyle();
-		// This replaces the new GUIStyle with the shared NextButtonStyle, so back and next styles
-		// are the same object and the next block overwrites these backgrounds.
+		// NextButtonStyle builds a new style on each read, so back and next keep their own
+		// backgrounds.
 		backButtonStyle					= 	NextButtonStyle;
 		backButtonStyle.active.background= 	BackButtonClickedTexture;
 		backButtonStyle.normal.background= 	BackButtonTexture;
@@ -106,8 +106,7 @@ public class GUIButtons : GUIUniversal {
 		nextButtonStyle.active.background=	NextButtonClickedTexture;
 		nextButtonStyle.normal.background=	NextButtonTexture;
 
-		// These styles all point at the same MiddleCenterStyle, so each assignment changes the
-		// others too; the last font size and background set wins for all of them.
+		// MiddleCenterStyle builds a new style on each read, so each of these is its own object.
 		buttonLabelStyle 				= 	MiddleCenterStyle;
 		buttonLabelStyle.fontSize		=	ButtonStringSize;
 		
@@ -132,9 +131,10 @@ public class GUIButtons : GUIUniversal {
 		moneyLabelStyle.fontSize	=	ButtonStringSize;
 		
 		bottomLineRect 	= new Rect (0, Screen.height*29f / 30, Screen.width, Screen.height / 30f);
-		// GetAdSize is called without a null check, so Start throws if the "AnalyticsAdmob" object
-		// is missing.
-		bottomLine2Rect = new Rect (0, bottomLineRect.y-Screen.height/30f, Screen.width, googleAdmobScript.GetAdSize ().y);
+		// Without the "AnalyticsAdmob" object there is no banner, and the layout is the one for no ad.
+		if (googleAdmobScript) {
+			bottomLine2Rect = new Rect (0, bottomLineRect.y-Screen.height/30f, Screen.width, googleAdmobScript.GetAdSize ().y);
+		}
 
 		BottomLineRect	= bottomLineRect;
 		// This overwrites the rect built just above, so bottomLine2Rect ends up equal to
@@ -147,7 +147,7 @@ public class GUIButtons : GUIUniversal {
 			
 		// With no banner, the button sits above the bottom line; with a banner it sits just above
 		// the banner's height from the screen bottom.
-		if(googleAdmobScript.GetAdSize ().y == 0f){
+		if(!googleAdmobScript || googleAdmobScript.GetAdSize ().y == 0f){
 			nextButtonRect = new Rect(Screen.width- (bottomLine2Rect.height+buttonSize.x), bottomLine2Rect.y-buttonSize.y,
 			                          buttonSize.x,buttonSize.y);
 		}else{
@@ -226,7 +226,7 @@ public class GUIButtons : GUIUniversal {
 		selectedPlaneNumber = userSelectionsScript.getSelectedPlane ();
 
 		// Recomputed each frame because the banner size can change after it loads.
-		if(googleAdmobScript.GetAdSize ().y == 0f){
+		if(!googleAdmobScript || googleAdmobScript.GetAdSize ().y == 0f){
 			nextButtonRect = new Rect(Screen.width- (bottomLine2Rect.height+buttonSize.x), bottomLine2Rect.y-buttonSize.y,
 			                          buttonSize.x,buttonSize.y);
 		}else{
@@ -267,7 +267,9 @@ public class GUIButtons : GUIUniversal {
 		
 		if (nextButton) {
 			audio.PlayOneShot(ButtonClickAudio);
-			googleAdmobScript.HideBanner ();
+			if (googleAdmobScript) {
+				googleAdmobScript.HideBanner ();
+			}
 			StartGame ();	
 		}
 		

@@ -280,9 +280,9 @@ public class PlanePropertiesGUI : GUIUniversal {
 		string missileCountN;
 		string guidedMissileCountN;
 
-		// If the plane lacks either missile feature, both rows show the not-available text, even
-		// when one of the two is present.
-		if( !userPlanesBaseProperties[selectedPlaneNumber].getMissileFeature() || !userPlanesBaseProperties[selectedPlaneNumber].getGuidedMissileFeature()){
+		// The missile feature carries both kinds, as in the weapon window and in flight: without it
+		// both rows show the not-available text.
+		if( !userPlanesBaseProperties[selectedPlaneNumber].getMissileFeature()){
 			missileCountN = "<color=#ff0000ff>" + NotAvailableString + "</color>";							
 			guidedMissileCountN = "<color=#ff0000ff>" + NotAvailableString + "</color>";
 		} else{			
@@ -403,7 +403,7 @@ public class PlanePropertiesGUI : GUIUniversal {
 
 		Rect upgradeGuidedMissileContainerRect = new Rect(guidedMissileContainerRect.x + guidedMissileContainerRect.width + rowSpace, guidedMissileContainerRect.y, boxSize.x, upgradeMissileContainerRect.height);
 		
-		if( !userPlanesBaseProperties[selectedPlaneNumber].getMissileFeature() || !userPlanesBaseProperties[selectedPlaneNumber].getGuidedMissileFeature()){
+		if( !userPlanesBaseProperties[selectedPlaneNumber].getMissileFeature()){
 			// The size tag draws the counts four points above the window's base font size.
 			missileCountN = "<color=#ff0000ff><size=" + (windowMiddleCenterStyle.fontSize + 4) + ">" + NotAvailableString + "</size></color>";							
 			guidedMissileCountN = "<color=#ff0000ff><size=" + (windowMiddleCenterStyle.fontSize + 4) + ">" + NotAvailableString + "</size></color>";

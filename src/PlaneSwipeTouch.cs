@@ -109,7 +109,7 @@ public class PlaneSwipeTouch : GUIUniversal {
 						planeTextureBasePosition[6].y-0.05f,
 						planeTextureBasePosition[6].z);
 		} else {
-			int adSize = AdSize / Screen.height;
+			float adSize = (float)AdSize / Screen.height;
 				initiatedPlatform.transform.position = 
 					new Vector3(
 						planeTextureBasePosition[6].x,
@@ -169,7 +169,7 @@ public class PlaneSwipeTouch : GUIUniversal {
 			plane12 = new Vector3(4f,0.63f,0f);
 
 		} else {
-			int adSize = AdSize / Screen.height;
+			float adSize = (float)AdSize / Screen.height;
 			plane0 = new Vector3(-3.1f,0.64f - adSize,0f);
 			plane1 = new Vector3(-2.5f,0.64f - adSize,0f);
 			plane2 = new Vector3(-1.9f,0.64f - adSize,0f);
@@ -222,11 +222,12 @@ public class PlaneSwipeTouch : GUIUniversal {
 		}
 		if (adOnScreen!=AdOnScreen) {
 			planeBasePosition();
-			int adSize = AdSize / Screen.height;
+			planePositionSet = true;
+			float adSize = (float)AdSize / Screen.height;
 			initiatedPlatform.transform.position = 
 				new Vector3(
 					planeTextureBasePosition[6].x,
-					planeTextureBasePosition[6].y-0.1f- adSize,
+					AdOnScreen ? planeTextureBasePosition[6].y-0.1f- adSize : planeTextureBasePosition[6].y-0.05f,
 					planeTextureBasePosition[6].z);
 			adOnScreen = AdOnScreen;
 		}

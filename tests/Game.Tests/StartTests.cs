@@ -20,5 +20,10 @@ public class StartTests : Play {
 		Assert.Equal(saved, File.ReadAllText(Path.Combine(data, "uPe.xml")));
 		Assert.Equal(7, Lists.getUserPlaneBaseProperties().Count);
 		Assert.Empty(Engine.errors);
+
+		// A 4:3 screen gets the 4:3 splash art.
+		GameHost.Boot(1024, 768, data, 1);
+		GameHost.Frames(1);
+		Assert.NotNull(Item("girisEkrani4-3"));
 	}
 }
