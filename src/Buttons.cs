@@ -294,7 +294,7 @@ public class Buttons : GamePlayUniversal {
 				if(Input.GetButtonDown("Jump")){
 					userPlaneScript.MachineGunFire();
 					gamePlayControllerScript.changeUserMachineGunAmmo(-2);
-					audio.PlayOneShot(missileShotAudio);
+					audio.PlayOneShot(machineGunShootAudio);
 				}
 				// Slow cooling removes one heat step every 3 frames and fast cooling removes two.
 				// Both branches reset the same counter, so they never both apply in one frame.

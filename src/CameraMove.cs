@@ -33,9 +33,9 @@ public class CameraMove : MonoBehaviour {
 		Camera camera1 = Camera.main;
 		// Viewport corners (0,0), (1,0) and (1,1) at the near clip plane give the bottom edge as
 		// the width and the right edge as the height.
-		Vector3 cameraPosition =  camera.ViewportToWorldPoint(new Vector3(0, 0, camera.nearClipPlane));
-		Vector3 upperRight =  camera.ViewportToWorldPoint(new Vector3(1, 0, camera.nearClipPlane));
-		Vector3 upperLeft =  camera.ViewportToWorldPoint(new Vector3(1, 1, camera.nearClipPlane));
+		Vector3 cameraPosition =  camera1.ViewportToWorldPoint(new Vector3(0, 0, camera1.nearClipPlane));
+		Vector3 upperRight =  camera1.ViewportToWorldPoint(new Vector3(1, 0, camera1.nearClipPlane));
+		Vector3 upperLeft =  camera1.ViewportToWorldPoint(new Vector3(1, 1, camera1.nearClipPlane));
 
 		float width = (upperRight - cameraPosition).magnitude;
 		float height = (upperLeft - upperRight).magnitude;

@@ -102,7 +102,7 @@ public class CloudSpawnController : MonoBehaviour
 				cloud = lastCloud + 1;
 			}
 		}
-		
+		lastCloud = cloud;
 		
 		if (cloud == 0)
 		{

@@ -111,12 +111,12 @@ public class GameModeController : MonoBehaviour {
 	void EndlessGameMode()
 	{
 		// Lives at or below zero end the game only once; after game over, flight time also stops
-		// growing, since this branch wins over the else every frame.
+		// growing.
 		if (totalLife <= 0 && gamePlayControllerScript.getGameOver() == false)
 		{	    
 			gamePlayControllerScript.endGame();
 		}
-		else
+		else if (gamePlayControllerScript.getGameOver() == false)
 		{
 			// Flight time grows by the frame's elapsed seconds, so it matches real play time at
 			// any frame rate.

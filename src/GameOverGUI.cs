@@ -212,11 +212,8 @@ public class GameOverGUI : GUIUniversal {
             leftColumnSize.y
         );
         GUI.Label(distanceNameLabel, "Distance(km)", nameLabelStyle);
-        float distance = gamePlayPropertiesScript.getUserFlightDistance();
-        // if user flight distance 10000, y value ONLY. 10 km. shorten distance
-        if (distance > 10000f) {
-            distance = gamePlayPropertiesScript.getUserFlightDistance() / 1000f;
-        }
+        // the flight distance is in metres, shown in km
+        float distance = gamePlayPropertiesScript.getUserFlightDistance() / 1000f;
         Rect userDestroyedEnemy = new Rect(
             userNewScore.x,
             Screen.height * 4 / 7f,

@@ -179,9 +179,9 @@ public class GamePlayController : DifficultyController {
                     Instantiate(Resources.Load("enemyDestoy") as GameObject, userPlaneGO.transform.position, userPlaneGO.transform.rotation);
                 }
                 // restartUserPlaneTime is zero only on the first dead frame, so the plane is
-                // destroyed and a life taken exactly once per death. RestartUserPlane then raises
-                // the time above zero.
-                if (restartUserPlaneTime == 0) {
+                // destroyed and a life taken exactly once per death, and only while a plane is
+                // there to lose. RestartUserPlane then raises the time above zero.
+                if (restartUserPlaneTime == 0 && userPlaneGO != null) {
                     Destroy(userPlaneGO.gameObject);
                     gameModeControllerScript.changeTotalLife(-1);
                 }
@@ -249,9 +249,9 @@ public class GamePlayController : DifficultyController {
                 changeDifficultyTime -= Time.deltaTime;
 
                 float waitTimeControl = 1;
-                // After 60 seconds of flight, the per-frame step gets smaller as flight time
+                // After 80 seconds of flight, the per-frame step gets smaller as flight time
                 // grows. At 160 s the divisor is 2, so an increase step is 1/56.
-                if (gamePlayPropertiesScript.getUserFlightTime() > 60) {
+                if (gamePlayPropertiesScript.getUserFlightTime() > 80) {
                     waitTimeControl = gamePlayPropertiesScript.getUserFlightTime() / 80f;
                 }
 

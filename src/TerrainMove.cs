@@ -9,7 +9,8 @@ public class TerrainMove : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         GameObject objectSelection = GameObject.Find("UserSelection");
-        objectsAndListsScript = (ObjectsAndLists)objectSelection.GetComponent(typeof(ObjectsAndLists));
+        if (objectSelection != null)
+            objectsAndListsScript = (ObjectsAndLists)objectSelection.GetComponent(typeof(ObjectsAndLists));
 	}
 	
 	// Update is called once per frame
@@ -19,7 +20,8 @@ public class TerrainMove : MonoBehaviour {
         if (objectsAndListsScript == null)
         {
             GameObject objectSelection = GameObject.Find("UserSelection");
-            objectsAndListsScript = (ObjectsAndLists)objectSelection.GetComponent(typeof(ObjectsAndLists));
+            if (objectSelection != null)
+                objectsAndListsScript = (ObjectsAndLists)objectSelection.GetComponent(typeof(ObjectsAndLists));
         }
 	
 	}

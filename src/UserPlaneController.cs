@@ -345,7 +345,7 @@ public class UserPlaneController : MonoBehaviour {
 			}
 		
 			//Smoke from wings randomization START
-			if(engineSmokeTimer>0 || !engineSmoke)
+			if(engineSmokeTimer>0 && !engineSmoke)
 			{
 				engineSmokeTimer -= Time.deltaTime;
 			}
@@ -381,7 +381,7 @@ public class UserPlaneController : MonoBehaviour {
 			{
 				engineSmokeRandomTime -= Time.deltaTime;
 			}
-			else
+			else if(engineSmoke)
 			{
 				engineSmokeRandomTime = 0;
 				engineSmoke = false;

@@ -135,7 +135,10 @@ public class CombatTests : Play {
 	public void DifficultyStaysFiniteAfterAMinuteAndExtraSpawnersFollowItsBands() {
 		StartRound();
 		Round.setUserFlightTime(70);
-		GameHost.Frames(30);
+		float before = Controller.DifficultyPoint;
+		GameHost.Frames(1);
+		Assert.Equal(1f / 28, Controller.DifficultyPoint - before, 4);
+		GameHost.Frames(29);
 		Assert.True(Controller.DifficultyPoint < 10);
 
 		Controller.DifficultyPoint = 150;

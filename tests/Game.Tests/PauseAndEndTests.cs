@@ -83,6 +83,8 @@ public class PauseAndEndTests : Play {
 			Round.changeUserScore(10);
 			LoseAllLives();
 			Assert.Null(Item("HIGH"));
+			distance = Engine.lastGUI[Engine.lastGUI.IndexOf(Item("Distance(km)")) + 1].text;
+			Assert.Equal((Round.getUserFlightDistance() / 1000f).ToString(), distance);
 			Assert.Equal(new[] { "Analytics screen: Plane Selection", "Analytics screen: Game Play", "Analytics screen: Game Over" },
 				log.FindAll(line => line.StartsWith("Analytics")).GetRange(0, 3));
 		}
