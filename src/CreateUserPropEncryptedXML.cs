@@ -27,24 +27,29 @@ public class CreateUserPropEncryptedXML : MonoBehaviour {
 			StreamReader streamReader = new StreamReader(userPropPath);
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
-			xmlDoc.Load(streamReader);
+			try {
+				xmlDoc.Load(streamReader);
 
-			XmlNode node = xmlDoc.GetElementsByTagName("uP")[0];
-			string filePropData = node.InnerText;
-			decryptedUserProp = decryptFile(filePropData);
-			xmlDoc.LoadXml(decryptedUserProp);
-			XmlNodeList propertiesList = xmlDoc.GetElementsByTagName("properties");
+				XmlNode node = xmlDoc.GetElementsByTagName("uP")[0];
+				string filePropData = node.InnerText;
+				decryptedUserProp = decryptFile(filePropData);
+				xmlDoc.LoadXml(decryptedUserProp);
+				XmlNodeList propertiesList = xmlDoc.GetElementsByTagName("properties");
 
-			XmlNodeList propChildNodes = propertiesList[0].ChildNodes;
+				XmlNodeList propChildNodes = propertiesList[0].ChildNodes;
 
-			foreach (XmlNode ppnode in propChildNodes) {
-				switch (ppnode.Attributes["name"].Value) {
-				case "GameVersion":
-					fileVersion = ppnode.InnerText;
-					break;
+				foreach (XmlNode ppnode in propChildNodes) {
+					switch (ppnode.Attributes["name"].Value) {
+					case "GameVersion":
+						fileVersion = ppnode.InnerText;
+						break;
+					}
 				}
-			}
+			} catch (Exception) {
+				// A damaged file reads as no version, so the files are made afresh below.
+			} finally {
 				streamReader.Close();
+			}
 		} 
 
 		//Check is our fileversion up to date. If not update the files.

@@ -108,7 +108,11 @@ public class ReadGameModeProperties : MonoBehaviour
 	{
 		StreamReader streamReader = new StreamReader (userPropFile);
 		XmlDocument xmlDoc = new XmlDocument ();
-		xmlDoc.Load (streamReader);
+		try {
+			xmlDoc.Load (streamReader);
+		} finally {
+			streamReader.Close ();
+		}
 
 		//read and decrypt file
 		XmlNode aXmlNode = xmlDoc.GetElementsByTagName("uGM")[0];
@@ -181,8 +185,6 @@ public class ReadGameModeProperties : MonoBehaviour
 				}
 			}
 		}
-		
-		streamReader.Close ();
 	}
 
 	string decryptFile(string toDecrypt)

@@ -72,7 +72,11 @@ public class ReadUserPlaneProperties : MonoBehaviour
 	{		
 		StreamReader streamReader = new StreamReader (userPropFile);
 		XmlDocument xmlDoc = new XmlDocument ();
-		xmlDoc.Load (streamReader);
+		try {
+			xmlDoc.Load (streamReader);
+		} finally {
+			streamReader.Close ();
+		}
 		
 		//read and decrypt file
 		XmlNode aXmlNode = xmlDoc.GetElementsByTagName("uPl")[0];
@@ -117,8 +121,6 @@ public class ReadUserPlaneProperties : MonoBehaviour
 				}
 			}
 		}
-		
-		streamReader.Close ();
 	}
 
 	void readUserPlaneBaseProperties()

@@ -222,7 +222,11 @@ public class ReadUserWeaponProperties : MonoBehaviour
 	{
 		StreamReader streamReader = new StreamReader (userPropFile);
 		XmlDocument xmlDoc = new XmlDocument ();
-		xmlDoc.Load (streamReader);
+		try {
+			xmlDoc.Load (streamReader);
+		} finally {
+			streamReader.Close ();
+		}
 		
 		//read and decrypt file
 		XmlNode aXmlNode = xmlDoc.GetElementsByTagName("uW")[0];
@@ -310,8 +314,6 @@ public class ReadUserWeaponProperties : MonoBehaviour
 				}
 			}
 		}
-		
-		streamReader.Close ();
 	}
 	
 	string decryptFile(string toDecrypt)

@@ -170,13 +170,15 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 		StreamReader sr = new StreamReader(userPlaneFile);
 
 		XmlDocument doc = new XmlDocument();
-		doc.Load(sr);
+		try {
+			doc.Load(sr);
+		} finally {
+			sr.Close ();
+		}
 
 		XmlNode uPlane = doc.GetElementsByTagName("uPl")[0];
 		string encryptedUserPlane = uPlane.InnerText;
 		decryptedUserPlane = decryptFile (encryptedUserPlane);
-
-		sr.Close ();
 
 		XmlDocument unPC = new XmlDocument ();
 		unPC.LoadXml (decryptedUserPlane);
@@ -221,13 +223,15 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 		sr = new StreamReader(userWeaponFile);
 
 		doc = new XmlDocument();
-		doc.Load(sr);
+		try {
+			doc.Load(sr);
+		} finally {
+			sr.Close ();
+		}
 
 		XmlNode uWeapon = doc.GetElementsByTagName("uW")[0];
 		string encryptedUserWeapon = uWeapon.InnerText;
 		decryptedUserWeapon = decryptFile (encryptedUserWeapon);
-
-		sr.Close ();
 
 		XmlDocument unWC = new XmlDocument ();
 		unWC.LoadXml (decryptedUserWeapon);
@@ -298,13 +302,15 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 		sr = new StreamReader(userGameModeFile);
 
 		doc = new XmlDocument();
-		doc.Load(sr);
+		try {
+			doc.Load(sr);
+		} finally {
+			sr.Close ();
+		}
 
 		XmlNode uGameMode = doc.GetElementsByTagName("uGM")[0];
 		string encryptedUserGameMode = uGameMode.InnerText;
 		decryptedUserGameMode = decryptFile (encryptedUserGameMode);
-
-		sr.Close ();
 
 		XmlDocument unGMC = new XmlDocument ();
 		unGMC.LoadXml (decryptedUserGameMode);
@@ -378,7 +384,11 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 		StreamReader sr = new StreamReader(userPropFile);
 
 		XmlDocument doc1 = new XmlDocument ();
-		doc1.Load (sr);
+		try {
+			doc1.Load (sr);
+		} finally {
+			sr.Close ();
+		}
 		XmlNode userProp = doc1.GetElementsByTagName("uP")[0];
 		string encryptedUserProp = userProp.InnerText;
 
@@ -458,7 +468,6 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 				break;
 			}
 		}
-		sr.Close ();
 	}
 
 	//Xml_Files

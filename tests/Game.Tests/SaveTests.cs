@@ -38,5 +38,13 @@ public class SaveTests : Play {
 
 		Start();
 		Assert.Equal(3000, Lists.getUserMoney());
+
+		// A save cut short is replaced by fresh files too.
+		Lists.setUserMoney(1234);
+		GameHost.Command("pause");
+		File.WriteAllText(path, File.ReadAllText(path).Substring(0, 60));
+		Start();
+		Assert.Equal(3000, Lists.getUserMoney());
+		Assert.Empty(UnityEngine.Engine.errors);
 	}
 }
