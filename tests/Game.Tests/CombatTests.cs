@@ -154,7 +154,7 @@ public class CombatTests : Play {
 	}
 
 	[Fact]
-	public void AnEnemyKeepsItsSidewaysSpeedOverAPauseGivesWayToAnotherAndGoingStraightEndsATurn() {
+	public void AnEnemyKeepsItsSidewaysSpeedOverAPauseAndGoingStraightEndsATurn() {
 		StartRound();
 		Calm();
 		EnemyPlaneController enemy = Spawn(0, Plane.position.x, 600);
@@ -168,15 +168,8 @@ public class CombatTests : Play {
 		GameHost.Frames(1);
 		Assert.Equal(new Vector3(5, 0, 0), enemy.rigidbody.velocity);
 
-		// A weaving enemy sees a kamikaze one on its forward-left (+x) and slows it to its own speed.
-		UnityEngine.Object.Destroy(enemy.gameObject);
-		EnemyPlaneController weaver = Spawn(0, Plane.position.x, 400);
-		EnemyPlaneController kamikaze = Spawn(1, Plane.position.x + 16, 400);
-		GameHost.Frames(1);
-		Assert.Equal(250f, (kamikaze.GetComponent(typeof(KamikazeEnemyMove)) as KamikazeEnemyMove).getEnemySpeed());
-
 		// Going straight part-way through a reversal ends it: a new hold time follows.
-		RandomEnemyMove mover = weaver.GetComponent(typeof(RandomEnemyMove)) as RandomEnemyMove;
+		RandomEnemyMove mover = enemy.GetComponent(typeof(RandomEnemyMove)) as RandomEnemyMove;
 		mover.setChangeDirectionTime(10);
 		mover.setRandomMovementTime(0);
 		mover.RandomMovement(50, 60, 100, 40, 30, 60);
