@@ -31,7 +31,7 @@ public class SaveOnExit : MonoBehaviour {
 		}
 	
 	/// <summary>
-	/// Mobile zaltanixms pause the app before it may be killed, so saving here keeps progress that
+	/// Mobile platforms pause the app before it may be killed, so saving here keeps progress that
 	/// would otherwise be lost.
 	/// </summary>
 	void OnApplicationPause(bool pause)

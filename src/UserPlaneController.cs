@@ -179,7 +179,7 @@ public class UserPlaneController : MonoBehaviour {
 			{
 				
 				// Both filter calls read and write the shared lowPassValue, so the second call
-				// starts from the result of the first. Line 178 then overwrites it with the raw x
+				// starts from the result of the first. The next statement then overwrites it with the raw x
 				// acceleration, which becomes the starting point for the next frame's filtering.
 				float val = LowPassFilterAccelerometerX();
 				float val2 = LowPassFilterAccelerometerY();

@@ -1,4 +1,4 @@
-// Stand-in for the ad SDK's banner script on "AnalyticsAdmob": it requests its banner through the first commit's
+// Stand-in for the ad SDK's banner script on "AnalyticsAdmob": it requests its banner through
 // GoogleMobileAdsClientFactory and listens to it; there is no ad service here, so the load fails and no banner shows.
 using GoogleMobileAds;
 using GoogleMobileAds.Api;

@@ -1,7 +1,7 @@
 namespace GoogleMobileAds.Common
 {
     /// <summary>
-    /// Callbacks a zaltanixm client raises to forward ad lifecycle events.
+    /// Callbacks a platform client raises to forward ad lifecycle events.
     /// </summary>
     internal interface IAdListener
     {

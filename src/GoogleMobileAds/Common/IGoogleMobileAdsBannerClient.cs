@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 namespace GoogleMobileAds.Common
 {
     /// <summary>
-    /// Zaltanixm abstraction for banner ads. The view is created with its size and position, and
+    /// Platform abstraction for banner ads. The view is created with its size and position, and
     /// then requests are loaded into it.
     /// </summary>
     internal interface IGoogleMobileAdsBannerClient

@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 namespace GoogleMobileAds.Common
 {
     /// <summary>
-    /// Zaltanixm abstraction for interstitial ads. Callers should check IsLoaded before calling
+    /// Platform abstraction for interstitial ads. Callers should check IsLoaded before calling
     /// ShowInterstitial.
     /// </summary>
     internal interface IGoogleMobileAdsInterstitialClient
