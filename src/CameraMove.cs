@@ -33,12 +33,12 @@ public class CameraMove : MonoBehaviour {
 		Camera camera1 = Camera.main;
 		// Viewport corners (0,0), (1,0) and (1,1) at the near clip plane give the bottom edge as
 		// the width and the right edge as the height.
-		Vector3 cameraPosition =  camera1.ViewportToWorldPoint(new Vector3(0, 0, camera1.nearClipPlane));
-		Vector3 upperRight =  camera1.ViewportToWorldPoint(new Vector3(1, 0, camera1.nearClipPlane));
-		Vector3 upperLeft =  camera1.ViewportToWorldPoint(new Vector3(1, 1, camera1.nearClipPlane));
+		Vector3 lowerLeft =  camera1.ViewportToWorldPoint(new Vector3(0, 0, camera1.nearClipPlane));
+		Vector3 lowerRight =  camera1.ViewportToWorldPoint(new Vector3(1, 0, camera1.nearClipPlane));
+		Vector3 upperRight =  camera1.ViewportToWorldPoint(new Vector3(1, 1, camera1.nearClipPlane));
 
-		float width = (upperRight - cameraPosition).magnitude;
-		float height = (upperLeft - upperRight).magnitude;
+		float width = (lowerRight - lowerLeft).magnitude;
+		float height = (upperRight - lowerRight).magnitude;
 		
 		Vector2 size = new Vector2(width, height);
 		return size;

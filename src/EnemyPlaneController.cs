@@ -451,19 +451,19 @@ public class EnemyPlaneController : MonoBehaviour {
 			GameObject[] guidedMissileLockMain = GameObject.FindGameObjectsWithTag("GMissileLockMain");
 			
 			//all GMissileLockMain game object in the scen
-			foreach(GameObject guidedTarget1 in guidedMissileLockMain)
+			foreach(GameObject guidedMissileLockMain1 in guidedMissileLockMain)
 			{
 				//child == parent -- if the GMissileLockMain object belongs to current enemy plane turn the visibility of all guidd_target object as true
-				if(guidedTarget1.transform.parent == this.transform)
+				if(guidedMissileLockMain1.transform.parent == this.transform)
 				{
 					//all guided_target GO in the scene
-					foreach(GameObject guidedMissileLockMain1 in guidedTarget)
+					foreach(GameObject guidedTarget1 in guidedTarget)
 					{
 						//child == parent
-						if(guidedMissileLockMain1.transform.parent == guidedTarget1.transform)
+						if(guidedTarget1.transform.parent == guidedMissileLockMain1.transform)
 						{
 							//turn visibility as true
-							guidedMissileLockMain1.renderer.enabled = true;
+							guidedTarget1.renderer.enabled = true;
 							
 							//green lock is currently appeared
 							enableGuidance = true;
@@ -486,19 +486,19 @@ public class EnemyPlaneController : MonoBehaviour {
 			GameObject[] guidedMissileLockMain = GameObject.FindGameObjectsWithTag("GMissileLockMain");
 			
 			//all GMissileLockMain game object in the scen
-			foreach(GameObject guidedTarget1 in guidedMissileLockMain)
+			foreach(GameObject guidedMissileLockMain1 in guidedMissileLockMain)
 			{
 				//child == parent -- if the GMissileLockMain object belongs to current enemy plane turn the visibility of all guidd_target object as false
-				if(guidedTarget1.transform.parent == this.transform)
+				if(guidedMissileLockMain1.transform.parent == this.transform)
 				{
 					//all guided_target GO in the scene
-					foreach(GameObject guidedMissileLockMain1 in guidedTarget)
+					foreach(GameObject guidedTarget1 in guidedTarget)
 					{
 						//child == parent
-						if(guidedMissileLockMain1.transform.parent == guidedTarget1.transform)
+						if(guidedTarget1.transform.parent == guidedMissileLockMain1.transform)
 						{
 							//turn visibility as false
-							guidedMissileLockMain1.renderer.enabled = false;
+							guidedTarget1.renderer.enabled = false;
 							// Marks the lock as hidden so this search stops until the next lock.
 							enableGuidance = false;
 							disableGuidance = true;

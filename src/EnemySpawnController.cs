@@ -45,12 +45,12 @@ public class EnemySpawnController : DifficultyController {
             if (spawnTime > 2.0f && IncreaseDifficultyPoint)
                 spawnTime -= 0.008f;
 
-            Vector3 enemySpawnPositionController = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            Vector3 enemySpawnPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             // The spawner moves forward each frame by a time-scaled 65 plus the player's plane
             // speed. The plane speed is added unscaled, once per frame, and this keeps new enemies
             // appearing ahead of the player.
-            enemySpawnPositionController.z += 65 * Time.deltaTime + objectsAndListsScript.getUserPlaneSpeed();
-            transform.position = new Vector3(enemySpawnPositionController.x, enemySpawnPositionController.y, enemySpawnPositionController.z);
+            enemySpawnPosition.z += 65 * Time.deltaTime + objectsAndListsScript.getUserPlaneSpeed();
+            transform.position = new Vector3(enemySpawnPosition.x, enemySpawnPosition.y, enemySpawnPosition.z);
 
             if (spawnTimer > 0)
                 spawnTimer -= Time.deltaTime;

@@ -182,38 +182,38 @@ public class GUIButtons : GUIUniversal {
 		
 		// Grows the font from 5 until the "Next" text reaches 45% of the button height or 55% of
 		// its width; the result is shared with the warn buttons.
-		int bf = 5; //BUTTON string size
-		nextButtonStyle.fontSize = bf;
+		int buttonFontSize = 5; //BUTTON string size
+		nextButtonStyle.fontSize = buttonFontSize;
 		while(nextButtonStyle.CalcSize (new GUIContent(NextString)).y< nextButtonRect.height*0.45f 
 		      && nextButtonStyle.CalcSize (new GUIContent(NextString)).x< nextButtonRect.width*0.55f){
-			bf++;
-			nextButtonStyle.fontSize = bf;
+			buttonFontSize++;
+			nextButtonStyle.fontSize = buttonFontSize;
 		}
 		
 		
 		//others have same estimated font szie
-		buttonStyle.fontSize = bf;
-		WarnButtonStringSize = bf;
+		buttonStyle.fontSize = buttonFontSize;
+		WarnButtonStringSize = buttonFontSize;
 		
 		
 		// Sized for the money value at startup, so a later larger amount may overflow the label.
-		int bg = 5;
-		moneyLabelStyle.fontSize	=	bg;
+		int moneyFontSize = 5;
+		moneyLabelStyle.fontSize	=	moneyFontSize;
 		while((moneyLabelStyle.CalcSize (new GUIContent(objectsAndListsScript.getUserMoney().ToString()))).y< moneyTextureSize.y 
 		      && (moneyLabelStyle.CalcSize (new GUIContent(objectsAndListsScript.getUserMoney().ToString())).x< moneyGroupRect.width)){
 
-			bg++;
-			moneyLabelStyle.fontSize	=	bg;
+			moneyFontSize++;
+			moneyLabelStyle.fontSize	=	moneyFontSize;
 		}
 		
-		int bh = 5;
-		infoLabelStyle.fontSize = 5;
+		int infoFontSize = 5;
+		infoLabelStyle.fontSize = infoFontSize;
 		// A single "A" sets the info font: largest size under a fifth-and-a-bit of the window
 		// height, e.g. 400 high gives about 72 pixels.
 		while((infoLabelStyle.CalcSize (new GUIContent("A"))).y< warnWindowRect.height*1/5.5f
 		      && (infoLabelStyle.CalcSize (new GUIContent("A"))).x< warnWindowRect.width*0.8f){
-			bh++;
-			infoLabelStyle.fontSize = bh;
+			infoFontSize++;
+			infoLabelStyle.fontSize = infoFontSize;
 		}
 
 		if (GoogleAnalytics.instance){

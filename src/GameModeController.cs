@@ -70,23 +70,23 @@ public class GameModeController : MonoBehaviour {
 	void Start () {
 		// If "UserSelection" is missing, the selection and list scripts stay null and the mode
 		// check below fails on first use.
-		GameObject theObject = GameObject.Find("UserSelection");
-		if (theObject != null)
+		GameObject userSelectionGameObject = GameObject.Find("UserSelection");
+		if (userSelectionGameObject != null)
 		{	
-			userSelectionsScript = theObject.GetComponent(typeof(UserSelections)) as UserSelections;
+			userSelectionsScript = userSelectionGameObject.GetComponent(typeof(UserSelections)) as UserSelections;
 			
-			objectAndListsScript = theObject.GetComponent(typeof(ObjectsAndLists)) as ObjectsAndLists;
+			objectAndListsScript = userSelectionGameObject.GetComponent(typeof(ObjectsAndLists)) as ObjectsAndLists;
 			
 			gameModeBasePropertiesList = objectAndListsScript.getGameModeBasePropertiesList();
 		}
 		
 		gamePlayControllerScript = GetComponent(typeof(GamePlayController)) as GamePlayController;
 		
-		GameObject myObject = GameObject.Find("GamePlayProperties");
-		gamePlayPropertiesScript = myObject.GetComponent(typeof(GamePlayProperties)) as GamePlayProperties;
+		GameObject gamePlayPropertiesGameObject = GameObject.Find("GamePlayProperties");
+		gamePlayPropertiesScript = gamePlayPropertiesGameObject.GetComponent(typeof(GamePlayProperties)) as GamePlayProperties;
 		
-		GameObject myObject2 = GameObject.Find("ButtonAndLabel");
-		buttonsScript = myObject2.GetComponent(typeof(Buttons)) as Buttons;
+		GameObject buttonAndLabelGameObject = GameObject.Find("ButtonAndLabel");
+		buttonsScript = buttonAndLabelGameObject.GetComponent(typeof(Buttons)) as Buttons;
 		
 		//set default values for each game mode in the beginning
 		if (userSelectionsScript.getSelectedGameMode() == 0)//endless game mode

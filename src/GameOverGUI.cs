@@ -173,13 +173,13 @@ public class GameOverGUI : GUIUniversal {
         GUI.Label(userNewScore, gamePlayPropertiesScript.getUserScore().ToString(), userScoreLabelStyle);
         
         // user money value and label
-        Rect userEarnedMone = new Rect(
+        Rect moneyNameLabel = new Rect(
             userScoreLabel.x,
             Screen.height * 2 / 7f,
             middleColumnSize.x,
             leftColumnSize.y
         );
-        GUI.Label(userEarnedMone, "Money", nameLabelStyle);
+        GUI.Label(moneyNameLabel, "Money", nameLabelStyle);
         Rect userEarnedMoney = new Rect(
             userNewScore.x,
             Screen.height * 2 / 7f,
@@ -214,25 +214,24 @@ public class GameOverGUI : GUIUniversal {
         GUI.Label(distanceNameLabel, "Distance(km)", nameLabelStyle);
         // the flight distance is in metres, shown in km
         float distance = gamePlayPropertiesScript.getUserFlightDistance() / 1000f;
-        Rect userDestroyedEnemy = new Rect(
+        Rect distanceRect = new Rect(
             userNewScore.x,
             Screen.height * 4 / 7f,
             rightColumnSize.x,
             leftColumnSize.y
         );
-        GUI.Label(userDestroyedEnemy, distance.ToString(), resultStyle);
+        GUI.Label(distanceRect, distance.ToString(), resultStyle);
 
         // replay button draw
         Vector2 nextButtonSize = nextButtonStyle.CalcSize(new GUIContent("NEXT"));
         Rect nextButtonRect = new Rect(
             Screen.width / 2f - nextButtonSize.x * 1.5f / 2f,
-            userDestroyedEnemy.y + userDestroyedEnemy.height,
+            distanceRect.y + distanceRect.height,
             nextButtonSize.x * 1.5f,
             nextButtonSize.y * 1.2f
         );
-        bool nextLevelButtonRect = GUI.Button(nextButtonRect, "NEXT", nextButtonStyle);
         // after click, load plane selection scene
-        if (nextLevelButtonRect) {
+        if (GUI.Button(nextButtonRect, "NEXT", nextButtonStyle)) {
             audio.PlayOneShot(buttonClickAudio);
             // The scene name must match a scene included in the build or loading fails.
             Application.LoadLevel("planeSelectionScene");

@@ -140,8 +140,8 @@ public class KamikazeEnemyMove : CommonEnemyMovement {
 			else if(distanceWithUserPlane < 500) {
 				// call random movement
 				// define percentages
-				int bottomLeftBorderLimitBeforeClick = 20;
-				int bottomRightBorderLimitBeforeClick = 40;
+				int randomLowerBound = 20;
+				int randomUpperBound = 40;
 				
 				// if change direction time is up
 				if(getChangeDirectionTime() == 12) {
@@ -154,8 +154,8 @@ public class KamikazeEnemyMove : CommonEnemyMovement {
 				               straightMovementPossibility, 
 				               rightMovementPossibility, 
 				               randomMovementDirection, 
-				               bottomLeftBorderLimitBeforeClick, 
-				               bottomRightBorderLimitBeforeClick);
+				               randomLowerBound, 
+				               randomUpperBound);
 			}
 		}
 		// if game paused

@@ -213,17 +213,17 @@ public class PlanePropertiesGUI : GUIUniversal {
 	/// <summary>
 	/// Draws the compact stats panel every IMGUI pass and opens the upgrade window when it is
 	/// tapped. Each bar's filled width is value * fullWidth / max. With a 1400 px wide screen,
-	/// yOnePart is 300, normalW is 100 and fullWidth is 200, so a speed of 1000 against 2000 fills
+	/// oneRowWidth is 300, normalW is 100 and fullWidth is 200, so a speed of 1000 against 2000 fills
 	/// 100 px.
 	/// </summary>
 	private void ShowPlaneProperties(){	
 		
 		//Normal properties statistics		
-		float yOnePart = Screen.width*0.75f / 3.5f;
+		float oneRowWidth = Screen.width*0.75f / 3.5f;
 		float height = oneRowHeight*0.7f;
 		float normalW = Screen.width*0.25f / 3.5f;
 		
-		float fullWidth = yOnePart - normalW;
+		float fullWidth = oneRowWidth - normalW;
 		
 		// The button is drawn with no text before the panel texture. The whole panel area then
 		// takes the tap, and the texture drawn over it supplies the look.
@@ -239,7 +239,7 @@ public class PlanePropertiesGUI : GUIUniversal {
 		GUI.BeginGroup(propertiesGroupRect);
 		
 		//Speed
-		Rect speedRect = new Rect(yOnePart*0.2f, oneRowHeight*1.25f, normalW, oneRowHeight);
+		Rect speedRect = new Rect(oneRowWidth*0.2f, oneRowHeight*1.25f, normalW, oneRowHeight);
 		GUI.Label(speedRect, SpeedString, middleRightStyle);			
 		float speedMax = 2000;
 		float speedValue = userPlanesBaseProperties[selectedPlaneNumber].getCurrentPlaneSpeed() * fullWidth / speedMax;

@@ -131,7 +131,7 @@ public class RandomEnemyMove : CommonEnemyMovement {
 				// get user is on view
 				(GetComponent(typeof(EnemyPlaneController)) as EnemyPlaneController).setUserOnView(true);
 				// for new zigzag, optional added to random enemy
-				int straight, straightTimer;
+				int randomLowerBound, randomUpperBound;
 				// if enemy plane is over left border. call if
 				if(transform.position.x < -objectsAndListsScript.getGamePlaySideBorder()) {
 					// has to update call randommovement method. if run, random movement method is not call
@@ -148,11 +148,10 @@ public class RandomEnemyMove : CommonEnemyMovement {
 					// set rightmovementpossibility, but this has to be 100
 					rightMovementPossibility = 100;
 					// quick straight new variablers
-					straight = 50;
-					// In this range straight and straightTimer take the place of the border limits
-					// passed in the far range. Near a border they are 50 and 70, and 30 and 60
+					randomLowerBound = 50;
+					// In this range the movement time bounds are 50 and 70 near a border, and 30 and 60
 					// otherwise.
-					straightTimer = 70;
+					randomUpperBound = 70;
 				}
 				// same above
 				else if(transform.position.x > objectsAndListsScript.getGamePlaySideBorder()) {
@@ -168,8 +167,8 @@ public class RandomEnemyMove : CommonEnemyMovement {
 					// reset right to 100
 					rightMovementPossibility = 100;
 					// quick straight timer
-					straight = 50;
-					straightTimer = 70;
+					randomLowerBound = 50;
+					randomUpperBound = 70;
 				} else {
 					// if enemy is not out, reset general properties
 					// reset straight percetage
@@ -179,8 +178,8 @@ public class RandomEnemyMove : CommonEnemyMovement {
 					// reset right percentage
 					rightMovementPossibility = 100;
 					// set standart straight timer
-					straight = 30;
-					straightTimer = 60;
+					randomLowerBound = 30;
+					randomUpperBound = 60;
 				}
 				
 				// if delaytime up call, get random movementDirection if does not call, enemy plane zigzag so mush
@@ -194,8 +193,8 @@ public class RandomEnemyMove : CommonEnemyMovement {
 				               straightMovementPossibility, 
 				               rightMovementPossibility, 
 				               randomMovementDirection, 
-				               straight, 
-				               straightTimer);
+				               randomLowerBound, 
+				               randomUpperBound);
 			}
 			// if enemy plane under 350 distance
 			else if(distanceWithUserPlane < 350) {
@@ -212,16 +211,16 @@ public class RandomEnemyMove : CommonEnemyMovement {
 					randomMovementDirection = Random.Range(1, 100);
 				}
 				// define borderLimitPercentage
-				int bottomLeftBorderLimitBeforeClick = 20;
-				int bottomRightBorderLimitBeforeClick = 40;
+				int randomLowerBound = 20;
+				int randomUpperBound = 40;
 				
 				// call random movement method
 				RandomMovement(leftMovementPossibility, 
 				               straightMovementPossibility, 
 				               rightMovementPossibility, 
 				               randomMovementDirection, 
-				               bottomLeftBorderLimitBeforeClick, 
-				               bottomRightBorderLimitBeforeClick);
+				               randomLowerBound, 
+				               randomUpperBound);
 			}
 			
 		}

@@ -491,7 +491,7 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 	string decryptFile(string toDecrypt)
 	{
 		byte[] keyArray = System.Text.Encoding.UTF8.GetBytes (objectListsScript.getEncryptionKey());
-		byte[] toEncryptArray = Convert.FromBase64String (toDecrypt);
+		byte[] toDecryptArray = Convert.FromBase64String (toDecrypt);
 		
 		RijndaelManaged rDel = new RijndaelManaged ();
 		rDel.Key = keyArray;
@@ -499,7 +499,7 @@ public class ReadandWriteUserProperties : MonoBehaviour {
 		rDel.Padding = PaddingMode.PKCS7;
 		
 		ICryptoTransform cTransform = rDel.CreateDecryptor ();
-		byte[] resultArray = cTransform.TransformFinalBlock (toEncryptArray, 0, toEncryptArray.Length);		
+		byte[] resultArray = cTransform.TransformFinalBlock (toDecryptArray, 0, toDecryptArray.Length);		
 		return UTF8Encoding.UTF8.GetString (resultArray);
 	}
 

@@ -25,13 +25,13 @@ public class UpgradePlaneController : MonoBehaviour {
 		XmlNodeList planeNodesList = xmlDoc.GetElementsByTagName("plane");
 
 		foreach (XmlNode plane in planeNodesList) {
-			int planeCount = 0;
+			int planeId = 0;
 			foreach (XmlNode planeItem in plane.ChildNodes) {
 				if (planeItem.Attributes["id"]!=null) {
-					planeCount = int.Parse(planeItem.InnerText);
+					planeId = int.Parse(planeItem.InnerText);
 				}
-				if (planeCount == selectedPlane) {
-					planePriceListXML = planeNodesList[planeCount].ChildNodes[2].OuterXml;
+				if (planeId == selectedPlane) {
+					planePriceListXML = planeNodesList[planeId].ChildNodes[2].OuterXml;
 				}
 			}
 

@@ -182,9 +182,8 @@ public class UserPlaneController : MonoBehaviour {
 				// starts from the result of the first. The next statement then overwrites it with the raw x
 				// acceleration, which becomes the starting point for the next frame's filtering.
 				float val = LowPassFilterAccelerometerX();
-				float val2 = LowPassFilterAccelerometerY();
+				LowPassFilterAccelerometerY();
 				
-				float val3 = val;
 				lowPassValue = Input.acceleration.x;
 				
 				// Tilt is split into bands. Above 0.008 in either direction the plane moves with
@@ -194,29 +193,29 @@ public class UserPlaneController : MonoBehaviour {
 				// degrees.
 				if(val > 0.008)
 			    {
-			    	Vector3 tempPos4 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+			    	Vector3 newPosition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 			    		
-			    	tempPos4.x += 0.15f*val3*gamePlayControllerScript.getUserSteering();
+			    	newPosition.x += 0.15f*val*gamePlayControllerScript.getUserSteering();
 			    	// The sideways position is held within ±getGamePlaySideBorder() on every
 			    	// branch, and y is pinned back to the height captured in Start.
-			    	tempPos4.x = Mathf.Clamp(tempPos4.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
+			    	newPosition.x = Mathf.Clamp(newPosition.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
 			    		
-			    	tempPos4.y = originalY;
+			    	newPosition.y = originalY;
 			    		
-			    	this.transform.position = new Vector3(tempPos4.x,tempPos4.y,tempPos4.z);
+			    	this.transform.position = new Vector3(newPosition.x,newPosition.y,newPosition.z);
 								
 			    	this.transform.rotation = Quaternion.Euler(2*val*gamePlayControllerScript.getUserSteering(),90,0);
 			    }
 				else if(val > 0.001)
 				{
-						Vector3 tempPos4 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+						Vector3 newPosition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 			    		
-			    		tempPos4.x += 0.05f*val3*gamePlayControllerScript.getUserSteering();
-			    		tempPos4.x = Mathf.Clamp(tempPos4.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
+			    		newPosition.x += 0.05f*val*gamePlayControllerScript.getUserSteering();
+			    		newPosition.x = Mathf.Clamp(newPosition.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
 			    		
-			    		tempPos4.y = originalY;
+			    		newPosition.y = originalY;
 			    		
-			    		this.transform.position = new Vector3(tempPos4.x,tempPos4.y,tempPos4.z);
+			    		this.transform.position = new Vector3(newPosition.x,newPosition.y,newPosition.z);
 			    		
 						// The (int) cast truncates any |val| below 1 to 0, so in this band the x
 						// rotation is always 0.
@@ -224,14 +223,14 @@ public class UserPlaneController : MonoBehaviour {
 				}
 				else if(val < -0.008)
 				{
-					Vector3 tempPos4 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+					Vector3 newPosition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 			    		
-			    	tempPos4.x += 0.15f*val3*gamePlayControllerScript.getUserSteering();
-			    	tempPos4.x = Mathf.Clamp(tempPos4.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
+			    	newPosition.x += 0.15f*val*gamePlayControllerScript.getUserSteering();
+			    	newPosition.x = Mathf.Clamp(newPosition.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
 			    		
-			    	tempPos4.y = originalY;
+			    	newPosition.y = originalY;
 			    		
-			    	this.transform.position = new Vector3(tempPos4.x,tempPos4.y,tempPos4.z);
+			    	this.transform.position = new Vector3(newPosition.x,newPosition.y,newPosition.z);
 			    		
 					
 					this.transform.rotation = Quaternion.Euler(2*val*gamePlayControllerScript.getUserSteering(),90,0);
@@ -239,14 +238,14 @@ public class UserPlaneController : MonoBehaviour {
 				}
 				else if(val < -0.001)
 				{
-					Vector3 tempPos4 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+					Vector3 newPosition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 					
-					tempPos4.x += 0.05f*val3*gamePlayControllerScript.getUserSteering();
-					tempPos4.x = Mathf.Clamp(tempPos4.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
+					newPosition.x += 0.05f*val*gamePlayControllerScript.getUserSteering();
+					newPosition.x = Mathf.Clamp(newPosition.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
 					
-					tempPos4.y = originalY;
+					newPosition.y = originalY;
 					
-					this.transform.position = new Vector3(tempPos4.x,tempPos4.y,tempPos4.z);
+					this.transform.position = new Vector3(newPosition.x,newPosition.y,newPosition.z);
 					                              
 					this.transform.rotation = Quaternion.Euler((int)val*gamePlayControllerScript.getUserSteering(),90,0);
 				}
@@ -258,34 +257,34 @@ public class UserPlaneController : MonoBehaviour {
 				// on frame rate. Only the negative branch restores originalRotation.
 				if(Input.GetAxis("Horizontal")>0)
 				{
-					Vector3 tempPos4 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
-					tempPos4.x++;
-					tempPos4.x = Mathf.Clamp(tempPos4.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
+					Vector3 newPosition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+					newPosition.x++;
+					newPosition.x = Mathf.Clamp(newPosition.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
 					
-					tempPos4.y = originalY;
+					newPosition.y = originalY;
 					
-					this.transform.position = new Vector3(tempPos4.x,tempPos4.y,tempPos4.z);
+					this.transform.position = new Vector3(newPosition.x,newPosition.y,newPosition.z);
 				}
 				else if(Input.GetAxis("Horizontal")<0)
 				{
-					Vector3 tempPos4 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
-					tempPos4.x--;
-					tempPos4.x = Mathf.Clamp(tempPos4.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
+					Vector3 newPosition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+					newPosition.x--;
+					newPosition.x = Mathf.Clamp(newPosition.x,-(objectListsScript.getGamePlaySideBorder()),objectListsScript.getGamePlaySideBorder());
 					
-					tempPos4.y = originalY;
+					newPosition.y = originalY;
 					
-					this.transform.position = new Vector3(tempPos4.x,tempPos4.y,tempPos4.z);
+					this.transform.position = new Vector3(newPosition.x,newPosition.y,newPosition.z);
 					                              
 					this.transform.rotation = originalRotation;
 				}
 				else
 	            {
-					Vector3 tempPos4 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+					Vector3 newPosition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 					
 					
-					tempPos4.y = originalY;
+					newPosition.y = originalY;
 					
-					this.transform.position = new Vector3(tempPos4.x,tempPos4.y,tempPos4.z);
+					this.transform.position = new Vector3(newPosition.x,newPosition.y,newPosition.z);
 	            }
     		}
 		}
@@ -492,7 +491,6 @@ public class UserPlaneController : MonoBehaviour {
 		else if(myCollision.gameObject.tag == "AddHealthBox")
 		{
 			audio.PlayOneShot(otherBoxAudio);
-			GiftBoxController myScriptHealth = tempGameObject.GetComponent(typeof(GiftBoxController)) as GiftBoxController;
 			gamePlayControllerScript.setUserPlaneHealth();
 		}
 		else if(myCollision.gameObject.tag == "AddSecondsBox")

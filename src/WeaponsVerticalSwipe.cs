@@ -420,64 +420,64 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		
 		// Slots above the centre are each placed relative to the previous one, offset by the full
 		// window height. Slots below the centre are stacked one image height apart.
-		Rect y = new Rect(machineGun3BaseRect.x, machineGun3BaseRect.y + machineGun3BaseRect.height - weaponSelectWindow.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
-		Rect yy = new Rect(machineGun3BaseRect.x, y.y + y.height - weaponSelectWindow.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
-		Rect z = new Rect(machineGun3BaseRect.x, yy.y + yy.height - weaponSelectWindow.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
+		Rect machineGun2BaseRect = new Rect(machineGun3BaseRect.x, machineGun3BaseRect.y + machineGun3BaseRect.height - weaponSelectWindow.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
+		Rect machineGun1BaseRect = new Rect(machineGun3BaseRect.x, machineGun2BaseRect.y + machineGun2BaseRect.height - weaponSelectWindow.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
+		Rect machineGun0BaseRect = new Rect(machineGun3BaseRect.x, machineGun1BaseRect.y + machineGun1BaseRect.height - weaponSelectWindow.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
 		
-		Rect x = new Rect(machineGun3BaseRect.x, machineGun3BaseRect.y + machineGun3BaseRect.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
+		Rect machineGun4BaseRect = new Rect(machineGun3BaseRect.x, machineGun3BaseRect.y + machineGun3BaseRect.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
 		
-		Rect xx = new Rect(machineGun3BaseRect.x, x.y + x.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
-		Rect xxx = new Rect(machineGun3BaseRect.x, xx.y + xx.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
+		Rect machineGun5BaseRect = new Rect(machineGun3BaseRect.x, machineGun4BaseRect.y + machineGun4BaseRect.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
+		Rect machineGun6BaseRect = new Rect(machineGun3BaseRect.x, machineGun5BaseRect.y + machineGun5BaseRect.height, machineGun3BaseRect.width, machineGun3BaseRect.height);
 		
 		
 		// Order matters. Index 3 of these 7 slots is the centre, which is why the list is filled
 		// from the top slot down.
 		machineGunTextureBasePosition = new List<Rect>();
-		machineGunTextureBasePosition.Add(z);
-		machineGunTextureBasePosition.Add(yy);
-		machineGunTextureBasePosition.Add(y);
+		machineGunTextureBasePosition.Add(machineGun0BaseRect);
+		machineGunTextureBasePosition.Add(machineGun1BaseRect);
+		machineGunTextureBasePosition.Add(machineGun2BaseRect);
 		machineGunTextureBasePosition.Add(machineGun3BaseRect);
-		machineGunTextureBasePosition.Add(x);
-		machineGunTextureBasePosition.Add(xx);
-		machineGunTextureBasePosition.Add(xxx);
+		machineGunTextureBasePosition.Add(machineGun4BaseRect);
+		machineGunTextureBasePosition.Add(machineGun5BaseRect);
+		machineGunTextureBasePosition.Add(machineGun6BaseRect);
 		
 		missile3BaseRect = new Rect(weaponSelectWindow.width * 13 / 34, machineGun3BaseRect.y, weaponSelectWindow.width * 8/34, weaponSelectWindow.width * 8/34);
 		
-		Rect b = new Rect(missile3BaseRect.x, missile3BaseRect.y + missile3BaseRect.height - weaponSelectWindow.height, missile3BaseRect.width, missile3BaseRect.height);
-		Rect bb = new Rect(missile3BaseRect.x, b.y + b.height - weaponSelectWindow.height, missile3BaseRect.width, missile3BaseRect.height);
-		Rect a = new Rect(missile3BaseRect.x, bb.y + bb.height - weaponSelectWindow.height, missile3BaseRect.width, missile3BaseRect.height);
+		Rect missile2BaseRect = new Rect(missile3BaseRect.x, missile3BaseRect.y + missile3BaseRect.height - weaponSelectWindow.height, missile3BaseRect.width, missile3BaseRect.height);
+		Rect missile1BaseRect = new Rect(missile3BaseRect.x, missile2BaseRect.y + missile2BaseRect.height - weaponSelectWindow.height, missile3BaseRect.width, missile3BaseRect.height);
+		Rect missile0BaseRect = new Rect(missile3BaseRect.x, missile1BaseRect.y + missile1BaseRect.height - weaponSelectWindow.height, missile3BaseRect.width, missile3BaseRect.height);
 		
-		Rect aa = new Rect(missile3BaseRect.x, missile3BaseRect.y + missile3BaseRect.height, missile3BaseRect.width, missile3BaseRect.height);
+		Rect missile4BaseRect = new Rect(missile3BaseRect.x, missile3BaseRect.y + missile3BaseRect.height, missile3BaseRect.width, missile3BaseRect.height);
 		
-		Rect aaa = new Rect(missile3BaseRect.x, aa.y + aa.height, missile3BaseRect.width, missile3BaseRect.height);
-		Rect aaaa = new Rect(missile3BaseRect.x, aaa.y + aaa.height, missile3BaseRect.width, missile3BaseRect.height);
+		Rect missile5BaseRect = new Rect(missile3BaseRect.x, missile4BaseRect.y + missile4BaseRect.height, missile3BaseRect.width, missile3BaseRect.height);
+		Rect missile6BaseRect = new Rect(missile3BaseRect.x, missile5BaseRect.y + missile5BaseRect.height, missile3BaseRect.width, missile3BaseRect.height);
 		
 		missileTextureBasePosition = new List<Rect>();
-		missileTextureBasePosition.Add(a);
-		missileTextureBasePosition.Add(bb);
-		missileTextureBasePosition.Add(b);
+		missileTextureBasePosition.Add(missile0BaseRect);
+		missileTextureBasePosition.Add(missile1BaseRect);
+		missileTextureBasePosition.Add(missile2BaseRect);
 		missileTextureBasePosition.Add(missile3BaseRect);
-		missileTextureBasePosition.Add(aa);
-		missileTextureBasePosition.Add(aaa);
-		missileTextureBasePosition.Add(aaaa);
+		missileTextureBasePosition.Add(missile4BaseRect);
+		missileTextureBasePosition.Add(missile5BaseRect);
+		missileTextureBasePosition.Add(missile6BaseRect);
 		
 		// The guided missile has only 5 slots, with its centre at index 2, because only three
 		// guided missile images exist.
 		guidedMissile2BaseRect = new Rect(weaponSelectWindow.width * 24 / 34, machineGun3BaseRect.y, weaponSelectWindow.width * 8/34, weaponSelectWindow.width * 8/34);
 		
-		Rect c = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height - weaponSelectWindow.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.width);
-		Rect cc = new Rect(guidedMissile2BaseRect.x, c.y + c.height - weaponSelectWindow.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
+		Rect guidedMissile1BaseRect = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height - weaponSelectWindow.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.width);
+		Rect guidedMissile0BaseRect = new Rect(guidedMissile2BaseRect.x, guidedMissile1BaseRect.y + guidedMissile1BaseRect.height - weaponSelectWindow.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
 		
-		Rect c0 = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
-		Rect c1 = new Rect(guidedMissile2BaseRect.x, c0.y + c0.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
+		Rect guidedMissile3BaseRect = new Rect(guidedMissile2BaseRect.x, guidedMissile2BaseRect.y + guidedMissile2BaseRect.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
+		Rect guidedMissile4BaseRect = new Rect(guidedMissile2BaseRect.x, guidedMissile3BaseRect.y + guidedMissile3BaseRect.height, guidedMissile2BaseRect.width, guidedMissile2BaseRect.height);
 		
 		
 		guidedMissileTextureBasePosition = new List<Rect>();
-		guidedMissileTextureBasePosition.Add(cc);
-		guidedMissileTextureBasePosition.Add(c);
+		guidedMissileTextureBasePosition.Add(guidedMissile0BaseRect);
+		guidedMissileTextureBasePosition.Add(guidedMissile1BaseRect);
 		guidedMissileTextureBasePosition.Add(guidedMissile2BaseRect);
-		guidedMissileTextureBasePosition.Add(c0);
-		guidedMissileTextureBasePosition.Add(c1);
+		guidedMissileTextureBasePosition.Add(guidedMissile3BaseRect);
+		guidedMissileTextureBasePosition.Add(guidedMissile4BaseRect);
 	}
 	
 	/// <summary>
@@ -703,7 +703,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		//TEXTURES ARE DRAWN
 		drawTextures();
 
-		int selectedWeaponName = 0;
+		int touchedWeaponNumber = 0;
 
 
 
@@ -718,20 +718,20 @@ public class WeaponsVerticalSwipe : GUIUniversal
 			{
 				changedWeapon = weaponChange.MACHINEGUN;
 				weaponsTexture = machineGunTexturePosition;
-				selectedWeaponName = selectedMachineGunNumber;
+				touchedWeaponNumber = selectedMachineGunNumber;
 
 			}
 			else if(touch.position.x < weaponSelectWindow.width *2 / 3 && touch.phase == TouchPhase.Began)
 			{
 				changedWeapon = weaponChange.MISSILE;
 				weaponsTexture = missileTexturePosition;
-				selectedWeaponName = selectedMissileNumber;
+				touchedWeaponNumber = selectedMissileNumber;
 			}
 			else if(touch.position.x < weaponSelectWindow.width && touch.phase == TouchPhase.Began)
 			{
 				changedWeapon = weaponChange.GUIDEDMISSILE;
 				weaponsTexture = guidedMissileTexturePosition;
-				selectedWeaponName = selectedGuidedMissileNumber;
+				touchedWeaponNumber = selectedGuidedMissileNumber;
 			}
 			
 			
@@ -741,7 +741,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 			
 			//weapons position and move action
 
-			moveWeapon(weaponsTexture, selectedWeaponName);
+			moveWeapon(weaponsTexture, touchedWeaponNumber);
 
 		}
 		else if(weaponToCenter && waitTouch == 0)
