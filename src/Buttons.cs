@@ -149,13 +149,10 @@ public class Buttons : GamePlayUniversal {
 		// claimed by the missile buttons or zone.
 		machineGunFireScreenSize = 0;
 		if(!objectandListsScript.getGamePaused()){
-			if(userPlaneScript != null && userPlaneScript!= null){
+			if(userPlaneScript != null){
 				#region Firing Weapons
 				/*PLANE SHOOT*/
 				if(Input.touchCount >= 1){
-				 	Touch touch = new Touch();
-				 	Touch touch1 = new Touch();
-					Touch touch2 = new Touch();
 					foreach (Touch touch0 in Input.touches){
 						/*Guided Missile Firing*/
 						if(guidedMissileFireRect.Contains(new Vector2(touch0.position.x, screenHeight - touch0.position.y)) && missileFeature){
@@ -434,7 +431,6 @@ public class Buttons : GamePlayUniversal {
 			GUI.DrawTexture(guidedMissileAmmoRect, weaponAmmoTexture);
 			GUI.Label(guidedMissileAmmoRect, gamePlayControllerScript.getUserGuidedMissileAmmo().ToString(),ammoLabelStyle);
 
-			machineGunFireScreenSize =  machineGunFireScreenSize;
 		}
 		if(gamePlayControllerScript.getUserMachineGunAmmo()>0){
 			Rect machineGunWarningRect = new Rect(machineGunAmmoRect.x+machineGunAmmoRect.width/2-screenHeight/32f, machineGunAmmoRect.y-screenHeight*1.15f/16 , screenHeight/16f, screenHeight/16f);

@@ -216,7 +216,7 @@ public class CommonEnemyMovement : MonoBehaviour {
 			// New hold time and steer roll only after a move or turn has completed, so a half-done
 			// reversal keeps its original target.
 			if(changeDirectionTime == 12){
-				randomMovementTime = (int)Random.Range(movementTimeLowerBound, movementTimeUpperBound);
+				randomMovementTime = Random.Range(movementTimeLowerBound, movementTimeUpperBound);
 				// Random.Range with ints excludes the upper bound, so this gives 1..49 doubled.
 				randomSteerDirection = Random.Range(1,50)*2;
 			}

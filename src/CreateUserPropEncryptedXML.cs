@@ -53,7 +53,7 @@ public class CreateUserPropEncryptedXML : MonoBehaviour {
 		} 
 
 		//Check is our fileversion up to date. If not update the files.
-		if (fileVersion!=(string)"1.0") {
+		if (fileVersion!="1.0") {
 			File.Delete(userPropPath);
 			File.Delete(userGameModePropPath);
 			File.Delete(userPlanePropPath);

@@ -94,14 +94,12 @@ public class GUIButtons : GUIUniversal {
 		writeUserPropScript = readExternalXMLGameObject.GetComponent (typeof(ReadandWriteUserProperties)) as ReadandWriteUserProperties;
 		
 		//show back button and bottom line
-		backButtonStyle 				= 	new GUIStyle();
 		// NextButtonStyle builds a new style on each read, so back and next keep their own
 		// backgrounds.
 		backButtonStyle					= 	NextButtonStyle;
 		backButtonStyle.active.background= 	BackButtonClickedTexture;
 		backButtonStyle.normal.background= 	BackButtonTexture;
 		
-		nextButtonStyle					= 	new GUIStyle();
 		nextButtonStyle					= 	NextButtonStyle;
 		nextButtonStyle.active.background=	NextButtonClickedTexture;
 		nextButtonStyle.normal.background=	NextButtonTexture;
@@ -299,8 +297,6 @@ public class GUIButtons : GUIUniversal {
 		
 		//Get Money
 		int userCurrentMoney = objectsAndListsScript.getUserMoney ();
-		// Computed but not used below.
-		Vector2 buttonScreenPosition = new Vector2 (moneyGroupRect.x-moneyTextureSize.x,moneyTextureSize.y);
 
 		
 		//Money Part - Group

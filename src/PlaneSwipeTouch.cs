@@ -105,16 +105,16 @@ public class PlaneSwipeTouch : GUIUniversal {
 		if (!AdOnScreen) {
 				initiatedPlatform.transform.position = 
 					new Vector3(
-						planeTextureBasePosition[6].x,
-						planeTextureBasePosition[6].y-0.05f,
-						planeTextureBasePosition[6].z);
+						planeTextureBasePosition[selectionAreaPositionNumber].x,
+						planeTextureBasePosition[selectionAreaPositionNumber].y-0.05f,
+						planeTextureBasePosition[selectionAreaPositionNumber].z);
 		} else {
 			float adSize = (float)AdSize / Screen.height;
 				initiatedPlatform.transform.position = 
 					new Vector3(
-						planeTextureBasePosition[6].x,
-						planeTextureBasePosition[6].y-0.1f- adSize,
-						planeTextureBasePosition[6].z);
+						planeTextureBasePosition[selectionAreaPositionNumber].x,
+						planeTextureBasePosition[selectionAreaPositionNumber].y-0.1f- adSize,
+						planeTextureBasePosition[selectionAreaPositionNumber].z);
 		}
 		
 		//Plane platform size resizing
@@ -226,9 +226,9 @@ public class PlaneSwipeTouch : GUIUniversal {
 			float adSize = (float)AdSize / Screen.height;
 			initiatedPlatform.transform.position = 
 				new Vector3(
-					planeTextureBasePosition[6].x,
-					AdOnScreen ? planeTextureBasePosition[6].y-0.1f- adSize : planeTextureBasePosition[6].y-0.05f,
-					planeTextureBasePosition[6].z);
+					planeTextureBasePosition[selectionAreaPositionNumber].x,
+					AdOnScreen ? planeTextureBasePosition[selectionAreaPositionNumber].y-0.1f- adSize : planeTextureBasePosition[selectionAreaPositionNumber].y-0.05f,
+					planeTextureBasePosition[selectionAreaPositionNumber].z);
 			adOnScreen = AdOnScreen;
 		}
 
@@ -312,8 +312,6 @@ public class PlaneSwipeTouch : GUIUniversal {
 			float moveSpeed = Mathf.Abs(Input.touches[0].deltaPosition.x);
 			moveSpeed /=(Screen.width/2);
 
-			float touchMoveSpeed = (lastTouchPos.x-firstTouchPos.x)/(touchTime);
-
 			userMoveSpeed = (0.075f*Screen.width)*(moveSpeed*Time.deltaTime);
 			
 			lastTouchPos = touch.position;
@@ -387,18 +385,18 @@ public class PlaneSwipeTouch : GUIUniversal {
 	}
 	
 	private void selectedPlaneToCenter(List<Vector3> planeTexture, float moveObjectSpeed) {
-		if ((planeTexture[selectedPlaneNumber].x<planeTextureBasePosition[6].x+moveObjectSpeed && planeTexture[selectedPlaneNumber].x>planeTextureBasePosition[6].x)
-		    || (planeTexture[selectedPlaneNumber].x>planeTextureBasePosition[6].x-moveObjectSpeed && planeTexture[selectedPlaneNumber].x<planeTextureBasePosition[6].x)
-		    || planeTexture[selectedPlaneNumber].x==planeTextureBasePosition[6].x ) {
+		if ((planeTexture[selectedPlaneNumber].x<planeTextureBasePosition[selectionAreaPositionNumber].x+moveObjectSpeed && planeTexture[selectedPlaneNumber].x>planeTextureBasePosition[selectionAreaPositionNumber].x)
+		    || (planeTexture[selectedPlaneNumber].x>planeTextureBasePosition[selectionAreaPositionNumber].x-moveObjectSpeed && planeTexture[selectedPlaneNumber].x<planeTextureBasePosition[selectionAreaPositionNumber].x)
+		    || planeTexture[selectedPlaneNumber].x==planeTextureBasePosition[selectionAreaPositionNumber].x ) {
 			planeToCenter = false;
 			planePositionSet = true;
-		} else if (planeTexture[selectedPlaneNumber].x > planeTextureBasePosition[6].x) {
+		} else if (planeTexture[selectedPlaneNumber].x > planeTextureBasePosition[selectionAreaPositionNumber].x) {
 			for (int i=0; i<planeTexture.Count;i++) {
 				Vector3 planeTempPosition = planeTexture[i];
 				planeTempPosition.x -= moveObjectSpeed;
 				planeTexture[i] = planeTempPosition;
 			}
-		} else if (planeTexture[selectedPlaneNumber].x < planeTextureBasePosition[6].x) {
+		} else if (planeTexture[selectedPlaneNumber].x < planeTextureBasePosition[selectionAreaPositionNumber].x) {
 			for (int i=0; i<planeTexture.Count;i++) {
 				Vector3 planeTempPosition = planeTexture[i];
 				planeTempPosition.x += moveObjectSpeed;

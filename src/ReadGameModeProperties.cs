@@ -75,10 +75,10 @@ public class ReadGameModeProperties : MonoBehaviour
 
 				if(gameMode.Attributes["name"] != null)
 				{
-					switch(gameMode.Attributes["name"].Value.ToString())
+					switch(gameMode.Attributes["name"].Value)
 					{
 					case "Name":
-						gameModeBasePropertiesList[gameModeID].setGameModeName(gameMode.InnerText.ToString());
+						gameModeBasePropertiesList[gameModeID].setGameModeName(gameMode.InnerText);
 						break;
 					case "UnlimitedTime":
 						gameModeBasePropertiesList[gameModeID].setGameModeUnlimitedTime(bool.Parse(gameMode.InnerText));
@@ -137,7 +137,7 @@ public class ReadGameModeProperties : MonoBehaviour
 				
 				if(gameMode.Attributes["name"] != null)
 				{
-					switch(gameMode.Attributes["name"].Value.ToString())
+					switch(gameMode.Attributes["name"].Value)
 					{
 					case "HighScore":
 						gameModeBasePropertiesList[gameModeID].setGameModeHighScore(int.Parse(gameMode.InnerText));

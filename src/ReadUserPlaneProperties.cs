@@ -100,7 +100,7 @@ public class ReadUserPlaneProperties : MonoBehaviour
 				}
 				if(ownedPlaneProperties.Attributes["name"] != null)
 				{
-					switch(ownedPlaneProperties.Attributes["name"].Value.ToString())
+					switch(ownedPlaneProperties.Attributes["name"].Value)
 					{
 					case "CurrentSpeed":
 						usersPlaneProperties[planeID].setCurrentPlaneSpeed(int.Parse(ownedPlaneProperties.InnerText));
@@ -149,7 +149,7 @@ public class ReadUserPlaneProperties : MonoBehaviour
 
 				if(plane.Attributes["name"] != null)
 				{
-					switch(plane.Attributes["name"].Value.ToString())
+					switch(plane.Attributes["name"].Value)
 					{
 					case "Name":
 						usersPlaneProperties[planeID].setPlaneName(plane.InnerText);

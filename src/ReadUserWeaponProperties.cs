@@ -94,10 +94,10 @@ public class ReadUserWeaponProperties : MonoBehaviour
 
 				if(machineGun.Attributes["name"] != null)
 				{
-					switch(machineGun.Attributes["name"].Value.ToString())
+					switch(machineGun.Attributes["name"].Value)
 					{
 					case "Name":
-						machineGunBaseProperties[machineGunID].setMachineGunName(machineGun.InnerText.ToString());
+						machineGunBaseProperties[machineGunID].setMachineGunName(machineGun.InnerText);
 						break;
 					case "Damage":
 						machineGunBaseProperties[machineGunID].setMachineGunDamage(int.Parse(machineGun.InnerText));
@@ -143,10 +143,10 @@ public class ReadUserWeaponProperties : MonoBehaviour
 				
 				if(missile.Attributes["name"] != null)
 				{
-					switch(missile.Attributes["name"].Value.ToString())
+					switch(missile.Attributes["name"].Value)
 					{
 					case "Name":
-						missileBaseProperties[missileID].setMissileName(missile.InnerText.ToString());
+						missileBaseProperties[missileID].setMissileName(missile.InnerText);
 						break;
 					case "Damage":
 						missileBaseProperties[missileID].setMissileDamage(int.Parse(missile.InnerText));
@@ -192,10 +192,10 @@ public class ReadUserWeaponProperties : MonoBehaviour
 				
 				if(guidedMissile.Attributes["name"] != null)
 				{
-					switch(guidedMissile.Attributes["name"].Value.ToString())
+					switch(guidedMissile.Attributes["name"].Value)
 					{
 					case "Name":
-						guidedMissileBaseProperties[guidedMissileID].setGuidedMissileName(guidedMissile.InnerText.ToString());
+						guidedMissileBaseProperties[guidedMissileID].setGuidedMissileName(guidedMissile.InnerText);
 						break;
 					case "Damage":
 						guidedMissileBaseProperties[guidedMissileID].setGuidedMissileDamage(int.Parse(guidedMissile.InnerText));
@@ -251,7 +251,7 @@ public class ReadUserWeaponProperties : MonoBehaviour
 				}
 				if(machineGun.Attributes["name"] != null)
 				{
-					switch(machineGun.Attributes["name"].Value.ToString())
+					switch(machineGun.Attributes["name"].Value)
 					{
 					case "CurrentAmmo":
 						machineGunBaseProperties[machineGunID].setMachineGunCurrentAmmo(int.Parse(machineGun.InnerText));
@@ -278,7 +278,7 @@ public class ReadUserWeaponProperties : MonoBehaviour
 				}
 				if(missile.Attributes["name"] != null)
 				{
-					switch(missile.Attributes["name"].Value.ToString())
+					switch(missile.Attributes["name"].Value)
 					{
 					case "CurrentAmmo":
 						missileBaseProperties[missileID].setMissileCurrentAmmo(int.Parse(missile.InnerText));
@@ -305,7 +305,7 @@ public class ReadUserWeaponProperties : MonoBehaviour
 				}
 				if(guidedMissile.Attributes["name"] != null)
 				{
-					switch(guidedMissile.Attributes["name"].Value.ToString())
+					switch(guidedMissile.Attributes["name"].Value)
 					{
 					case "CurrentAmmo":
 						guidedMissileBaseProperties[guidedMissileID].setGuidedMissileCurrentAmmo(int.Parse(guidedMissile.InnerText));

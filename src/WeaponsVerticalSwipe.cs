@@ -1079,7 +1079,6 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		if(objectsAndListsScript.getUserPlaneBaseProperties()[userSelectionsScript.getSelectedPlane()].getMissileFeature())
 		{
 			Rect priceMissileRect = new Rect(weaponMiddleVerticalFirstRect.x + weaponMiddleVerticalFirstRect.width, missileGunDownOkRect.y - missileGunDownOkRect.height, weaponSelectWindow.width * 5 / 34 * 2, missileGunDownOkRect.height);
-			Rect priceMissileBackRect = new Rect(priceMissileRect.x + priceMissileRect.width, priceMissileRect.y, priceMissileRect.width, priceMissileRect.height);
 
 			if(!ownedMissileList[selectedMissileNumber])
 			{
@@ -1097,7 +1096,6 @@ public class WeaponsVerticalSwipe : GUIUniversal
 			}
 			
 			Rect priceGuidedMissileRect = new Rect(weaponMiddleVerticalSecondRect.x + weaponMiddleVerticalSecondRect.width, guidedMissileGunDownOkRect.y - guidedMissileGunDownOkRect.height, weaponSelectWindow.width * 5 / 34 * 2, guidedMissileGunDownOkRect.height);
-			Rect priceGuidedMissileBackRect = new Rect(priceGuidedMissileRect.x + priceGuidedMissileRect.width, priceGuidedMissileRect.y, priceGuidedMissileRect.width, priceGuidedMissileRect.height);
 			
 			if(!ownedGuidedMissileList[selectedGuidedMissileNumber])
 			{
@@ -1576,7 +1574,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		if(changedWeapon == weaponChange.MACHINEGUN)
 		{
 			selectedWeaponNumber = selectedMachineGunNumber;
-			selectedWeaponCenterTexturePosition = (int)(machineGunTextureBasePosition.Count) /2;
+			selectedWeaponCenterTexturePosition = machineGunTextureBasePosition.Count /2;
 
 			
 			// The three tests catch the image just below, just above or exactly at the centre. The
@@ -1617,7 +1615,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		else if(changedWeapon == weaponChange.MISSILE)
 		{
 			selectedWeaponNumber = selectedMissileNumber;
-			selectedWeaponCenterTexturePosition = (int)(missileTextureBasePosition.Count) /2;
+			selectedWeaponCenterTexturePosition = missileTextureBasePosition.Count /2;
 			
 			if((missileTexturePosition[selectedWeaponNumber].y < missileTextureBasePosition[selectedWeaponCenterTexturePosition].y + (moveObjectSpeed + 1.0f) 
 			    && missileTexturePosition[selectedWeaponNumber].y > missileTextureBasePosition[selectedWeaponCenterTexturePosition].y) ||
@@ -1655,7 +1653,7 @@ public class WeaponsVerticalSwipe : GUIUniversal
 		else if(changedWeapon == weaponChange.GUIDEDMISSILE)
 		{
 			selectedWeaponNumber = selectedGuidedMissileNumber;
-			selectedWeaponCenterTexturePosition = (int)(guidedMissileTextureBasePosition.Count) /2;
+			selectedWeaponCenterTexturePosition = guidedMissileTextureBasePosition.Count /2;
 
 			if((guidedMissileTexturePosition[selectedWeaponNumber].y < guidedMissileTextureBasePosition[selectedWeaponCenterTexturePosition].y + (moveObjectSpeed + 1.0f) 
 			    && guidedMissileTexturePosition[selectedWeaponNumber].y > guidedMissileTextureBasePosition[selectedWeaponCenterTexturePosition].y) ||
