@@ -100,7 +100,7 @@ public static class GameHost {
 		return text.ToString();
 	}
 
-	static float F(string s) {
+	static float ParseFloat(string s) {
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
@@ -113,10 +113,10 @@ public static class GameHost {
 			return "";
 		switch (word[0]) {
 		case "frames": Frames(int.Parse(word[1])); break;
-		case "tap": Tap(F(word[1]), F(word[2])); break;
-		case "swipe": Swipe(F(word[1]), F(word[2]), F(word[3]), F(word[4]), int.Parse(word[5])); break;
-		case "hold": Hold(F(word[1]), F(word[2]), int.Parse(word[3])); break;
-		case "tilt": Engine.Tilt(new Vector3(F(word[1]), 0, 0)); break;
+		case "tap": Tap(ParseFloat(word[1]), ParseFloat(word[2])); break;
+		case "swipe": Swipe(ParseFloat(word[1]), ParseFloat(word[2]), ParseFloat(word[3]), ParseFloat(word[4]), int.Parse(word[5])); break;
+		case "hold": Hold(ParseFloat(word[1]), ParseFloat(word[2]), int.Parse(word[3])); break;
+		case "tilt": Engine.Tilt(new Vector3(ParseFloat(word[1]), 0, 0)); break;
 		case "key": Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), word[1])); Frames(1); break;
 		case "button": Engine.PressButton(word[1]); Frames(1); break;
 		case "pause": Engine.ApplicationPause(true); break;

@@ -34,10 +34,6 @@ public class CrateTests : Play {
 		}
 	}
 
-	static int Gift(GameObject crate) {
-		return (crate.GetComponent(typeof(GiftBoxController)) as GiftBoxController).getGiftAmount();
-	}
-
 	static void Collect(string tag) {
 		GameObject crate = Drop(tag, Plane.position.x, 30);
 		GameHost.Frames(20);

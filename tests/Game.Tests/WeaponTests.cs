@@ -9,9 +9,9 @@ public class WeaponTests : Play {
 
 	// What the panel shows under a column heading: the ammo label and the weapon image.
 	static string Panel(string heading) {
-		Rect name = Item(heading).rect;
+		Rect headingRect = Item(heading).rect;
 		return string.Join(" ", Engine.lastGUI.TakeWhile(i => i.kind != "window")
-			.Where(i => i.rect.x == name.x && i.rect.y > name.y && i.text != "weaponBottom")
+			.Where(i => i.rect.x == headingRect.x && i.rect.y > headingRect.y && i.text != "weaponBottom")
 			.Select(i => i.text));
 	}
 
