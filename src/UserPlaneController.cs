@@ -122,7 +122,7 @@ public class UserPlaneController : MonoBehaviour {
 		gamePlayControllerScript = gamePlay.GetComponent(typeof(GamePlayController)) as GamePlayController;
 		GameObject gamePlayProperties = GameObject.Find ("GamePlayProperties");
 		gamePlayPropertiesScript = gamePlayProperties.GetComponent(typeof(GamePlayProperties)) as GamePlayProperties;
-		//***NEW Scripts Added That Controls Player and Enemy Lists---2
+		//Scripts That Control Player and Enemy Lists
 		GameObject userSelection = GameObject.Find("UserSelection");
 		objectListsScript = userSelection.GetComponent(typeof(ObjectsAndLists)) as ObjectsAndLists;
 		userSelectionsScript = userSelection.GetComponent(typeof(UserSelections)) as UserSelections;
